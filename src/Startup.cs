@@ -1,0 +1,774 @@
+using static PABCSystem.PABCSystem;
+using static CRT.CRT;
+
+	public partial class Startup
+	{
+		/// <summary>
+		/// Home. The arrow moves with 'w' and 's', Enter runs the chosen row, and each key press
+		/// redraws the whole window with current fridge counts.
+		/// </summary>
+		static public void location01()
+		{
+			var menup = 1;
+			while (true)
+			{
+				gamewindow(4, 22);
+				TextColor(7);
+				GotoXY(5, 6);
+				Write("Вы зашли к себе домой. Выберите действие:");
+				GotoXY(7, 8);
+				Write("Поспать 1 ночь");
+				
+				GotoXY(7, 10);
+				Write("Сьесть 1 еденицу еды (+1xp)");
+				
+				GotoXY(7, 12);
+				Write("Приготовить 1 еденицу еды (-1000$ за газ/електричество)");
+				
+				TextColor(8);
+				
+				GotoXY(5, 14);
+				Write("Состояние холодильника:");
+				
+				GotoXY(7, 16);
+				Write("Сырая еда: ");TextColor(8);Write(sfood);
+				
+				TextColor(8);
+				GotoXY(7, 18);
+				Write("Приготовленная еда: ");TextColor(8);Write(gfood);
+				TextColor(7);
+				GotoXY(37, 20);
+				Write("Выйти");
+				
+				TextColor(15);
+				
+				switch (menup)//стрелка
+				{
+						case 1: GotoXY(5, 8); Write('>');  break;
+						case 2: GotoXY(5, 10); Write('>'); break;
+						case 3: GotoXY(5, 12); Write('>'); break;
+						case 4: GotoXY(35, 20); Write('>'); break;
+				}
+				
+				switch (ReadKey())
+				{			
+					case 'w': menup--; break;
+					case 's': menup++; break;
+					case '\r':
+						switch (menup)
+						{
+							// Sleeping sets the anchor and target coordinates and the chat
+							// message, then leaves through the same exit as "Выйти".
+							case 1:
+								AnchorX = 74;
+								AnchorY = 10;
+								TargetX = 2;
+								TargetY = 10;
+								chat = "Вы хорошо выспались :)";
+								goto location2;
+							case 2:
+								if(gfood > 0)
+								{
+									// Eating is capped at Health 10. At that cap the food is kept
+									// and only a message is shown.
+									if(Health < 10)
+									{
+										gfood -= 1;
+										Health += 1;
+									
+									}
+									else
+									{
+										TextColor(4);
+										GotoXY(29, 14);
+										Write("(вам не хочется есть)");
+										Delay(500);
+									}
+								}
+								else
+								{
+									GotoXY(29, 14);
+									TextColor(4);
+									Write("(недостаточно еды)");
+									Delay(500);
+								}
+								break;
+							case 3:
+								if(sfood > 0)
+								{
+									sfood -= 1;
+									gfood +=1;
+									// Cooking is paid from the bank balance, not from cash, so it
+									// can drive money negative into debt.
+									money -= 1000;
+									
+								}
+								else
+								{
+									GotoXY(29, 14);
+									TextColor(4);
+									Write("(недостаточно еды)");
+									Delay(500);
+								}
+								break;
+							case 4:
+								goto location2;
+						}
+						break;
+				}
+				// Keeps the arrow inside rows 1..4, wrapping from either end to the other.
+				if (menup == 5 || menup == 0)//об конечных точек
+				{
+					if (menup == 0) 
+						menup = 4;
+					else 
+						menup = 1;
+				}
+			}location2://----------------------------------------------------------------------------
+				ClrScr();
+				graph();
+				houses();
+				SetFin();
+				policemoving();
+			
+			if(level >= 2)
+				villager01();
+			
+			PlayerX = 28;
+			PlayerY = 18;
+			GotoXY(PlayerX, PlayerY);
+			TextColor(15);
+			Write(player);
+		}
+		static public void location04()//продуктовый магазин
+		{
+			var menup = 1;
+			// The buyprod sign chooses the mode. A positive value is a purchase at 500$ each and a
+			// negative value is a sale at 450$ each. For example, 4 shows 2000$ and -4 shows
+			// 1800$.
+			while (true)
+			{
+				gamewindow(4, 23);
+				TextColor(7);
+				GotoXY(5, 6);
+				Write("Вы зашли в продуктовый магазин. Выберите действие:");
+				GotoXY(7, 10);
+				Write("Введите кол-во продуктов для покупки/продажи: ");
+				
+				GotoXY(53, 9);
+				Write("╓──────╖");
+				GotoXY(53, 10);
+				Write("║      ║");
+				GotoXY(53, 11);
+				Write("╙──────╜");
+				GotoXY(7, 12);
+				TextColor(8);
+				Write("(для продажи, поставьте \"-\" перед кол-вом)");
+				
+				TextColor(7);
+				GotoXY(7, 14);
+				Write("Оплатить");
+				TextColor(8);
+				
+				if(buyprod >= 0)
+				{
+					GotoXY(7, 16);
+					BuyReceipt = new object[5]{"На кассе: ", (object)buyprod, " продуктов (", (object)(buyprod * 500),"$)"};
+					Write(BuyReceipt);
+				}
+				else
+				{
+					GotoXY(7, 16);
+					SellReceipt = new object[5]{"На продажу: ", (object)(buyprod * -1), " продуктов (", (object)(-buyprod * 450),"$)"};
+					Write(SellReceipt);
+				}
+				
+				GotoXY(7, 18);
+				TextColor(8);
+				Write("Состояние склада: ");
+				Write(prod," продуктов");
+				
+				TextColor(7);
+				GotoXY(37, 21);
+				Write("Выйти");
+				
+				TextColor(15);
+				
+				// Row 1 reads its own key here. 'd' opens quantity entry, while 's' and 'w' move
+				// the arrow and restart the loop so the screen is redrawn. Any other key falls
+				// through to the second ReadKey below.
+				switch (menup)//стрелка
+				{
+					case 1: GotoXY(5, 10);
+						Write('>');
+						switch (ReadKey())//Стрелк. вертиик.
+						{	
+							case 'd': //d
+								GotoXY(55, 10);
+								TextColor(7);
+								// Reads straight into buyprod, so typing a leading "-" switches
+								// the receipt to sale mode on the next redraw.
+								Read(ref buyprod);
+								TextColor(15);
+								GotoXY(5, 10);
+								break;
+							case 's': 
+								menup = 2; 
+								continue; 
+							case 'w': 
+								menup = 3; 
+								continue;	
+						}
+					break;
+					case 2: GotoXY(5, 14); 
+						Write('>');
+						break;
+					case 3: GotoXY(35, 21); 
+						Write('>'); 
+						break;
+				}
+				switch (ReadKey())//Стрелка Гориз.
+				{			
+					case 'w': menup--; break;
+					case 's': menup++; break;
+					case '\r':
+						switch (menup)
+						{
+							case 2: 
+								if (buyprod == 0)
+								{
+									GotoXY(17, 14);
+									TextColor(4);
+									Write("(вы ничего не выбрали)");
+								}
+								if(buyprod>0)
+								{
+									rect(23,3,47,22);
+									for (int x1=24; x1<=46; x1++)
+										for (int y1=4; y1<=21; y1++)
+											{	//+продукты,цена,итог:,цена продуктов, итог кол-во продуктов * цену
+												GotoXY(x1,y1);
+												Write(" ");
+											}
+									
+									TextColor(7);
+									GotoXY(25, 5);
+									Write("Товарный чек:");
+									
+									TextColor(7);
+									GotoXY(26, 7);
+									Write("Продукты : ");TextColor(1);Write(buyprod);TextColor(7);Write(" штук.");
+									TextColor(7);
+									GotoXY(26, 9);
+									Write("Цена за 1 продукт: ");
+									TextColor(10);
+									
+									GotoXY(26, 11);
+									Write("500$");
+									TextColor(7);
+											
+									TextColor(0);
+									GotoXY(25, 13);
+									Write("=====================");
+									TextColor(7);
+									
+									GotoXY(25, 15);
+									Write("Итоговая цена: ");
+									TextColor(10);
+									Write((buyprod * 500), '$');
+									
+									// The receipt names the bank as payer whenever the cost is
+									// more than the cash in hand (mymoney).
+									if(buyprod * 500 > mymoney)
+									{
+										TextColor(7);
+										GotoXY(25, 17);
+										Write("Оплатил: ");
+										TextColor(10);
+										Write("Central Bank");
+										
+										TextColor(8);
+										GotoXY(28, 18);
+										Write("Ознакомьтесь с");
+										GotoXY(27, 19);
+										Write("правилами банка!");
+									}
+									
+									TextColor(4);
+									GotoXY(25, 20);
+									Write("Положить чек в карман");
+									TextColor(4);
+									GotoXY(27, 21);
+									Write(" (Нажмите Enter)");
+									
+									sfood += buyprod;
+									if(prod >= buyprod)
+									{
+										prod -= buyprod;
+										if(prod >= buyprod)
+										{
+											// When cash is short, the cost is taken from the bank
+											// balance (money), which may go below zero and become
+											// debt. A cost above 900000, the limit stated in the
+											// bank terms, clears the order instead of charging it.
+											if(buyprod * 500 > mymoney)
+											{
+												if(buyprod * 500 > 900000)
+												{
+													buyprod = 0;
+													continue;
+												}
+												else
+													money -= 500 * buyprod;
+											}
+											else
+												mymoney -= 500 * buyprod;
+											
+											// Resetting to 0 makes the next redraw show an empty
+											// checkout line.
+											buyprod = 0;
+											switch (ReadKey())
+											{
+												case '\r': 	
+													ClrScr();
+													graph();
+													houses();
+													SetFin();
+													policemoving();
+													// After Enter the map is drawn under the shop
+													// window. The loop then continues and draws the shop
+													// menu again.
+													continue;
+											}
+										}
+									}
+								}
+								if(buyprod < 0)
+								{
+									rect(23,3,47,22);
+									for (int x1=24; x1<=46; x1++)
+										for (int y1=4; y1<=21; y1++)
+											{
+												GotoXY(x1,y1);
+												Write(" ");
+											}
+									
+									TextColor(7);
+									GotoXY(25, 5);
+									Write("Продажа товаров:");
+									
+									TextColor(7);
+									GotoXY(26, 7);
+									Write("Продукты : ");TextColor(1);Write(buyprod * -1);TextColor(7);Write(" штук.");
+									TextColor(7);
+									GotoXY(26, 9);
+									Write("Цена за 1 продукт: ");
+									TextColor(10);
+									
+									GotoXY(26, 11);
+									Write("450$");
+									TextColor(7);
+											
+									TextColor(0);
+									GotoXY(25, 13);
+									Write("=====================");
+									TextColor(7);
+									
+									GotoXY(25, 15);
+									Write("Вы получаете: ");
+									TextColor(10);
+									Write((buyprod * -1 * 450), '$');
+									
+									TextColor(4);
+									GotoXY(25, 20);
+									Write("Положить чек в карман");
+									TextColor(4);
+									GotoXY(27, 21);
+									Write(" (Нажмите Enter)");
+									
+									// A sale needs at least as much raw food as is being sold.
+									// Because buyprod is negative, the subtractions below add to
+									// the stock and the cash. For example, buyprod = -3 gives
+									// sfood - 3, prod + 3 and mymoney + 1350.
+									if(sfood >= -buyprod)
+									{
+										sfood += buyprod;
+										prod -= buyprod;
+										mymoney -= 450 * buyprod;
+										
+										buyprod = 0;
+										switch (ReadKey())
+										{
+											case '\r': 	
+												ClrScr();
+												graph();
+												houses();
+												SetFin();
+												policemoving();
+												continue;
+												
+										}
+									}
+								}
+								
+								break;
+								
+							case 3: goto location2; 
+						}
+						break;
+				}
+				// Keeps the arrow inside rows 1..3. Moving up from 1 lands on 3 and moving down
+				// from 3 lands on 1.
+				if (menup == 4 || menup == 0)//об конечных точек
+				{
+					if (menup == 0) 
+						menup = 3;
+					else 
+						menup = 1;
+				}
+			}
+			// Shared exit. It redraws the town and puts the player back at the shop's spot on the
+			// map.
+			location2://----------------------------------------------------------------------------
+				ClrScr();
+				graph();
+				houses();
+				SetFin();
+				policemoving();
+			
+			if(level >= 2) villager01();
+			
+			PlayerX = 12;
+			PlayerY = 15;
+			GotoXY(PlayerX, PlayerY);
+			TextColor(15);
+			Write(player);
+		}
+		/// <summary>
+		/// Bank. The money field is the account: a positive value is savings and a negative value
+		/// is debt to the bank. mymoney is the cash carried by the player.
+		/// </summary>
+		static public void location02()
+		{
+			int d,g;
+			d = 0;
+			g = 0;
+			int menup = 1;
+			while(true)
+			{
+				gamewindow(3, 22);
+				TextColor(7);
+				GotoXY(5, 5);
+				Write("Вы зашли в Центральный Банк. Выберите действие:");
+				GotoXY(7, 8);
+				Write("Снять деньги со счета");
+				
+				GotoXY(7, 10);
+				Write("Положить на счет");
+				
+				GotoXY(7,12);
+				Write("Выплатить задолжность");
+				
+				GotoXY(7,14);
+				Write("Условия выплаты кредита");
+				TextColor(8);
+				GotoXY(7, 16);
+				Write("Счет в банке: ");
+				// A negative balance is shown as 0$ here and as debt on the next line. For
+				// example, money = -2500 shows 0$ on the account and 2500$ owed.
+				if (money >= 0) Write(money,'$'); else Write("0$");
+				
+
+				TextColor(7);
+				TextColor(8);
+				GotoXY(7, 18);
+				Write("Задолжность банку: ");
+				if (money < 0) Write((money*-1),'$'); else Write("0$");
+				TextColor(7);
+				GotoXY(37, 20);
+				Write("Выйти");
+				
+				TextColor(15);
+				
+				switch (menup)//стрелка
+				{
+						case 1: GotoXY(5, 8); Write('>'); break;
+						case 2: GotoXY(5, 10); Write('>'); break;
+						case 3: GotoXY(5, 12); Write('>'); break;
+						case 4: GotoXY(5, 14);  Write('>');  break;
+						case 5: GotoXY(35, 20); Write('>'); break;
+				}
+				switch (ReadKey())
+				{
+					case 's': menup++; break;
+					case 'w': menup--; break;
+					case '\r':
+						switch (menup)
+						{
+							case 1:
+								// Withdrawal is refused while in debt or at exactly zero, so the
+								// entry box only opens when money is positive.
+								if(money < 0)
+								{
+									TextColor(4);
+									GotoXY(29, 8);
+									Write("(у вас имеется задолжность)");
+									Delay(500);
+								}
+								else if(money == 0)
+								{
+									TextColor(4);
+									GotoXY(29, 8);
+									Write("(на вашем счету 0$)");
+									Delay(500);
+								}
+								else
+								{
+									do
+									{
+										rect(15, 9, 65, 19);
+										for (int x1=16; x1<=64; x1++)
+											for (int y1=10; y1<=18; y1++)
+												{
+													GotoXY(x1,y1);
+													Write(" ");
+												}
+										
+										GotoXY(20, 11);
+										Write("Введите сумму которую желаете снять:");
+										GotoXY(35, 13);
+										Write("╓─────────╖");
+										GotoXY(35, 14);
+										Write("║         ║");
+										GotoXY(35, 15);
+										Write("╙─────────╜");
+										GotoXY(35, 17);
+										Write("Снять сумму");
+										GotoXY(37, 14);
+										Read(ref d);
+									}
+									while (d > money);
+									mymoney += d;
+									money -= d;
+									d = 0;
+									
+									GotoXY(33, 17);
+									Write('>');
+									// Waits for Enter (13) to confirm. The inner ReadKey then
+									// needs a second Enter to leave the loop.
+									while(true)
+										if(ReadKey() == 13)
+										{
+											rect(20, 11, 60, 17);
+											for (int x1=16; x1<=64; x1++)
+												for (int y1=10; y1<=18; y1++)
+												{
+													GotoXY(x1,y1);
+													Write(" ");
+												}
+											GotoXY(22, 13);
+											Write("    Операция успешно выполнена!");
+											TextColor(4);
+											GotoXY(22, 15);
+											Write("    (Нажмите Enter для выхода)");
+											if(ReadKey() == 13)
+											{
+												break;
+											}
+										}
+								}
+								break;
+							// Deposit. The 0$ cash warning only shows a message and the entry box
+							// still opens. Entry repeats until the amount fits in the cash on
+							// hand.
+							case 2: 
+								do
+								{
+									if(mymoney == 0)
+									{
+										GotoXY(24, 10);
+										TextColor(4);
+										Write("(У вас недостаточно денег наличными)");
+										Delay(500);
+									}
+									rect(15, 9, 65, 19);
+									for (int x1=16; x1<=64; x1++)
+										for (int y1=10; y1<=18; y1++)
+										{
+											GotoXY(x1,y1);
+											Write(" ");
+										}
+									GotoXY(19, 11);
+									Write("Введите сумму которую желаете положить:");
+									GotoXY(35, 13);
+									Write("╓─────────╖");
+									GotoXY(35, 14);
+									Write("║         ║");
+									GotoXY(35, 15);
+									Write("╙─────────╜");
+									GotoXY(33, 17);
+									Write("Положить сумму");
+									GotoXY(37, 14);
+									Read(ref g);
+								}
+								while (g > mymoney);
+								mymoney -= g;
+								money += g;
+								g = 0;
+								GotoXY(31, 17);
+								Write('>');
+								while(true)
+									if(ReadKey() == 13)
+									{
+										rect(20, 11, 60, 17);
+										for (int x1=16; x1<=64; x1++)
+											for (int y1=10; y1<=18; y1++)
+											{
+												GotoXY(x1,y1);
+												Write(" ");
+											}
+										GotoXY(22, 13);
+										Write("    Деньги успешно внесены на счет!");
+										TextColor(4);
+										GotoXY(22, 15);
+										Write("      (Нажмите Enter для выхода)");
+										if(ReadKey() == 13)
+										{
+											break;
+										}
+									}
+
+								break;
+							// Repaying uses the same rule as a deposit: cash moves into money,
+							// bringing the negative balance toward zero. For example, money =
+							// -3000 with a 1000 payment leaves -2000.
+							case 3:
+								if(money < 0)
+								{
+									do
+									{
+										rect(15, 9, 65, 19);
+										for (int x1=16; x1<=64; x1++)
+											for (int y1=10; y1<=18; y1++)
+											{
+												GotoXY(x1,y1);
+												Write(" ");
+											}
+										GotoXY(19, 11);
+										Write("Введите сумму которую желаете положить:");
+										GotoXY(35, 13);
+										Write("╓─────────╖");
+										GotoXY(35, 14);
+										Write("║         ║");
+										GotoXY(35, 15);
+										Write("╙─────────╜");
+										GotoXY(33, 17);
+										Write("Положить сумму");
+										GotoXY(37, 14);
+										Read(ref g);
+									}
+									while (g > mymoney);
+									mymoney -= g;
+									money += g;
+									g = 0;
+									GotoXY(31, 17);
+									Write('>');
+									while(true)
+										if(ReadKey() == 13)
+										{
+											rect(20, 11, 60, 17);
+											for (int x1=16; x1<=64; x1++)
+												for (int y1=10; y1<=18; y1++)
+												{
+													GotoXY(x1,y1);
+													Write(" ");
+												}
+											GotoXY(22, 13);
+											Write("     Платеж успешно выполнен");
+											TextColor(4);
+											GotoXY(22, 15);
+											Write("    (Нажмите Enter для выхода)");
+											if(ReadKey() == 13)
+											{
+												break;
+											}
+										}
+									// Returns to the bank menu without reaching the "no debt"
+									// message below.
+									continue;
+								}
+								TextColor(7);
+								GotoXY(29, 12);
+								Write("(у вас нет задолжностей)");
+								Delay(500);
+								break;
+							// Terms screen. Enter restarts the loop, which redraws the regular
+							// menu over it.
+							case 4: 
+								gamewindow(3, 22);
+								TextColor(7);
+								GotoXY(5, 5);
+								Write("    Вас обеспечивает банк. В случае если у вас недостаточно денег на");
+								GotoXY(5, 7);
+								Write("покупку своих товаров, мы оплатим их. Максимальная сумма, которую");
+								GotoXY(5, 9);
+								Write("мы можем предоставить - "); 
+								TextColor(10);
+								Write("900 000 $");
+								TextColor(7);
+								GotoXY(5, 11);
+								Write("    Условия использования наших услуг:");
+								GotoXY(5, 13);
+								Write("Вы обязаны выплачивать каждую неделю по "); 
+								TextColor(10);
+								Write("5 000 $ ");
+								TextColor(7);
+								TextColor(8);
+								GotoXY(5, 17);
+								Write("(Одна игровая неделя это 7 полученых зарплат)");
+								TextColor(7);
+								GotoXY(5, 15);
+								Write("В случае не выплаты, мы вынуждены будем применить силу!");
+								TextColor(7);
+								GotoXY(5, 19);
+								Write("Спасибо что пользуетесь Central Bank of Svetlovodsk");
+								TextColor(8);
+								GotoXY(22, 21);
+								Write("    (Нажмите Enter для выхода)");
+								TextColor(7);
+								switch (ReadKey())
+								{
+									case '\r':
+										continue;
+								}
+								break;
+							case 5: goto location2;
+						}
+						break;
+				}
+				// Keeps the arrow inside rows 1..5, wrapping from either end to the other.
+				if (menup == 6 || menup == 0)//об конечных точек
+				{
+					if (menup == 0) 
+						menup = 5;
+					else 
+						menup = 1;
+				}
+			}
+			
+			location2://----------------------------------------------------------------------------
+				ClrScr();
+				graph();
+				houses();
+				SetFin();
+				policemoving();
+			
+			if(level >= 2) villager01();
+			
+			PlayerX = 44;
+			PlayerY = 11;
+			GotoXY(PlayerX, PlayerY);
+			TextColor(15);
+			Write(player);
+		}
+	}

@@ -1,0 +1,273 @@
+namespace game {
+    using System;
+    
+    
+    [EntryAttribute]
+    public class Startup {
+        
+        public static int PlayerX;
+        
+        public static int FixedX;
+        
+        public static int PlayerY;
+        
+        public static int FixedY;
+        
+        public static int stepproc;
+        
+        public static int stepproccolor;
+        
+        public static char proc;
+        
+        public static int ProcX;
+        
+        public static int ProcY;
+        
+        public static object[] PlayerRangeSet01;
+        
+        public static object[] PlayerRangeSet02;
+        
+        public static object[] PlayerRangeSet03;
+        
+        public static object[] PlayerRangeSet04;
+        
+        public static object[] PlayerRangeSet05;
+        
+        public static object[] PlayerRangeSet06;
+        
+        public static object[] PlayerRangeSet07;
+        
+        public static object[] PlayerRangeSet08;
+        
+        public static object[] PlayerRangeSet09;
+        
+        public static object[] PlayerRangeSet10;
+        
+        public static object[] PlayerRangeSet11;
+        
+        public static object[] PlayerRangeSet12;
+        
+        public static object[] PlayerRangeSet13;
+        
+        public static object[] PlayerRangeSet14;
+        
+        public static object[] PlayerRangeSet15;
+        
+        public static object[] PlayerRangeSet16;
+        
+        public static object[] PlayerRangeSet17;
+        
+        public static object[] PlayerRangeSet18;
+        
+        public static object[] PlayerRangeSet19;
+        
+        public static object[] PlayerRangeSet20;
+        
+        public static object[] PlayerRangeSet21;
+        
+        public static object[] PlayerRangeSet22;
+        
+        public static object[] PlayerRangeSet23;
+        
+        public static object[] PlayerRangeSet24;
+        
+        public static object[] PlayerRangeSet25;
+        
+        public static object[] PlayerRangeSet26;
+        
+        public static object[] ProcRangeSet01;
+        
+        public static object[] ProcRangeSet02;
+        
+        public static object[] ProcRangeSet03;
+        
+        public static object[] ProcRangeSet04;
+        
+        public static object[] ProcRangeSet05;
+        
+        public static object[] ProcRangeSet06;
+        
+        public static object[] ProcRangeSet07;
+        
+        public static object[] ProcRangeSet08;
+        
+        public static object[] ProcRangeSet09;
+        
+        public static object[] ProcRangeSet10;
+        
+        public static object[] ProcRangeSet11;
+        
+        public static object[] ProcRangeSet12;
+        
+        public static object[] ProcRangeSet13;
+        
+        public static object[] ProcRangeSet14;
+        
+        public static object[] ProcRangeSet15;
+        
+        public static object[] ProcRangeSet16;
+        
+        public static object[] ProcRangeSet17;
+        
+        public static object[] ProcRangeSet18;
+        
+        public static object[] ProcRangeSet19;
+        
+        public static object[] ProcRangeSet20;
+        
+        public static object[] ProcRangeSet21;
+        
+        public static object[] ProcRangeSet22;
+        
+        public static object[] ProcRangeSet23;
+        
+        public static object[] ProcRangeSet24;
+        
+        public static object[] ProcRangeSet25;
+        
+        public static object[] ProcRangeSet26;
+        
+        public static object[] ProcRangeSet27;
+        
+        public static object[] ProcRangeSet28;
+        
+        public static object[] ProcRangeSet29;
+        
+        public static object[] ProcRangeSet30;
+        
+        public static object[] ProcRangeSet31;
+        
+        private static object Range(int low, int high) {
+            return PABCSystem.PABCSystem.CreateDiapason(low, high);
+        }
+        
+        private static bool InSetOf(ref object[] set, object value, params object[] items) {
+            System.Array.Resize<object>(ref set, items.Length);
+            for (int i = 0; (i < items.Length); i++) {
+                set[i] = items[i];
+            }
+            return PABCSystem.PABCSystem.InSet(value, PABCSystem.PABCSystem.CreateSet(set));
+        }
+        
+        public static bool playergran(int x, int y) {
+            bool passable = true;
+            if ((InSetOf(ref PlayerRangeSet01, x, Range(63, 77)) 
+                        && InSetOf(ref PlayerRangeSet02, y, Range(4, 9)))) {
+                passable = false;
+            }
+            if (((InSetOf(ref PlayerRangeSet03, x, Range(1, 80)) && (y == 1)) 
+                        || ((x == 1) && InSetOf(ref PlayerRangeSet04, y, Range(1, 25))))) {
+                passable = false;
+            }
+            if (((InSetOf(ref PlayerRangeSet05, x, Range(1, 80)) && (y == 24)) 
+                        || ((x == 80) && InSetOf(ref PlayerRangeSet06, y, Range(1, 25))))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet07, x, Range(50, 80)) 
+                        && InSetOf(ref PlayerRangeSet08, y, Range(20, 24)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet09, x, Range(2, 14)) 
+                        && InSetOf(ref PlayerRangeSet10, y, Range(20, 24)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet11, x, Range(19, 26)) 
+                        && InSetOf(ref PlayerRangeSet12, y, Range(15, 21)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet13, x, Range(39, 60)) 
+                        && InSetOf(ref PlayerRangeSet14, y, Range(4, 9)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet15, x, Range(2, 16)) 
+                        && InSetOf(ref PlayerRangeSet16, y, Range(2, 6)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet17, x, Range(17, 26)) 
+                        && InSetOf(ref PlayerRangeSet18, y, Range(2, 5)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet19, x, 27, 28) 
+                        && InSetOf(ref PlayerRangeSet20, y, 2, 3))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet21, x, Range(50, 79)) 
+                        && InSetOf(ref PlayerRangeSet22, y, Range(18, 19)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet23, x, Range(37, 42)) 
+                        && InSetOf(ref PlayerRangeSet24, y, Range(20, 21)))) {
+                passable = false;
+            }
+            if ((InSetOf(ref PlayerRangeSet25, x, Range(14, 17)) 
+                        && InSetOf(ref PlayerRangeSet26, y, Range(13, 17)))) {
+                passable = false;
+            }
+            return passable;
+        }
+
+        public static void gamewindow(int y1, int y2) {
+            CRT.CRT.TextColor(0);
+            CRT.CRT.GotoXY(3, y1);
+            PABCSystem.PABCSystem.Write("╔══════════════════════════════════════════════════════════════════════════╗");
+            for (int row = (y1 + 1); (row <= (y2 - 1)); row++) {
+                CRT.CRT.GotoXY(3, row);
+                PABCSystem.PABCSystem.Write("║                                                                          ║");
+                CRT.CRT.GotoXY(3, y2);
+                PABCSystem.PABCSystem.Write("╚══════════════════════════════════════════════════════════════════════════╝");
+                CRT.CRT.GotoXY(1, 1);
+            }
+        }
+        
+        public static void setproc() {
+            CRT.CRT.GotoXY(ProcX, ProcY);
+            if ((stepproccolor == 0)) {
+                CRT.CRT.TextColor(5);
+                stepproccolor = 1;
+            }
+            else {
+                CRT.CRT.TextColor(13);
+                stepproccolor = 0;
+            }
+            PABCSystem.PABCSystem.Write(proc);
+            stepproc = (stepproc + 1);
+        }
+        
+        public static void changeproc() {
+            do {
+                ProcX = ((PlayerX - 10) 
+                            + PABCSystem.PABCSystem.random(21));
+                ProcY = ((PlayerY - 6) 
+                            + PABCSystem.PABCSystem.random(13));
+            }
+            while (IsProcBlocked());
+        }
+        
+        private static bool IsProcBlocked() {
+            return (InSetOf(ref ProcRangeSet01, ProcX, Range(63, 77)) && InSetOf(ref ProcRangeSet02, ProcY, Range(4, 9)))
+                || (InSetOf(ref ProcRangeSet03, ProcX, Range(1, 80)) && (ProcY == 1))
+                || ((ProcX == 1) && InSetOf(ref ProcRangeSet04, ProcY, Range(1, 25)))
+                || (InSetOf(ref ProcRangeSet05, ProcX, Range(1, 80)) && (ProcY == 24))
+                || ((ProcX == 80) && InSetOf(ref ProcRangeSet06, ProcY, Range(1, 25)))
+                || (InSetOf(ref ProcRangeSet07, ProcX, Range(50, 80)) && InSetOf(ref ProcRangeSet08, ProcY, Range(20, 24)))
+                || (InSetOf(ref ProcRangeSet09, ProcX, Range(2, 14)) && InSetOf(ref ProcRangeSet10, ProcY, Range(20, 24)))
+                || (InSetOf(ref ProcRangeSet11, ProcX, Range(19, 26)) && InSetOf(ref ProcRangeSet12, ProcY, Range(15, 21)))
+                || (InSetOf(ref ProcRangeSet13, ProcX, Range(39, 60)) && InSetOf(ref ProcRangeSet14, ProcY, Range(4, 9)))
+                || (InSetOf(ref ProcRangeSet15, ProcX, Range(2, 16)) && InSetOf(ref ProcRangeSet16, ProcY, Range(2, 6)))
+                || (InSetOf(ref ProcRangeSet17, ProcX, Range(17, 26)) && InSetOf(ref ProcRangeSet18, ProcY, Range(2, 5)))
+                || (InSetOf(ref ProcRangeSet19, ProcX, 27, 28) && InSetOf(ref ProcRangeSet20, ProcY, 2, 3))
+                || (InSetOf(ref ProcRangeSet21, ProcX, Range(50, 79)) && InSetOf(ref ProcRangeSet22, ProcY, Range(17, 19)))
+                || (InSetOf(ref ProcRangeSet23, ProcX, Range(43, 46)) && InSetOf(ref ProcRangeSet24, ProcY, 16))
+                || InSetOf(ref ProcRangeSet25, ProcX, Range(80, 100))
+                || InSetOf(ref ProcRangeSet26, ProcY, Range(25, 40))
+                || (ProcX <= 0)
+                || (ProcY <= 0)
+                || (InSetOf(ref ProcRangeSet27, ProcX, Range(37, 42)) && InSetOf(ref ProcRangeSet28, ProcY, Range(20, 21)))
+                || ((ProcX == 26) && (ProcY == 18))
+                || (InSetOf(ref ProcRangeSet29, ProcX, Range(43, 47)) && (ProcY == 10))
+                || ((ProcX == 74) && (ProcY == 10))
+                || ((ProcX == 13) && (ProcY == 15))
+                || (InSetOf(ref ProcRangeSet30, FixedX, Range(14, 13)) && InSetOf(ref ProcRangeSet31, FixedY, Range(13, 17)));
+        }
+    }
+}
