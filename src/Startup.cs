@@ -1,6 +1,7 @@
 using static PABCSystem.PABCSystem;
 using static CRT.CRT;
 
+namespace game {
 	public partial class Startup
 	{
 		/// <summary>
@@ -445,6 +446,103 @@ using static CRT.CRT;
 			Write(player);
 		}
 		/// <summary>
+		/// The station's warehouse. A positive amount puts that much raw food into the warehouse
+		/// and a negative one takes it back out, never more than there is on either side.
+		/// </summary>
+		static public void location05()//склад
+		{
+			var menup = 1;
+			var amount = 0;
+			while (true)
+			{
+				gamewindow(4, 22);
+				TextColor(7);
+				GotoXY(5, 6);
+				Write("Вы зашли на склад вокзала. Выберите действие:");
+				GotoXY(7, 10);
+				Write("Введите кол-во продуктов для склада: ");
+				GotoXY(53, 9);
+				Write("╓──────╖");
+				GotoXY(53, 10);
+				Write("║", amount.ToString().PadRight(6), "║");
+				GotoXY(53, 11);
+				Write("╙──────╜");
+				GotoXY(7, 12);
+				TextColor(8);
+				Write("(чтобы забрать со склада, поставьте \"-\" перед кол-вом)");
+				TextColor(7);
+				GotoXY(7, 14);
+				Write("Подтвердить");
+				TextColor(8);
+				GotoXY(7, 16);
+				Write("Сырая еда: ", sfood);
+				GotoXY(7, 18);
+				Write("На складе: ", sklad);
+				TextColor(7);
+				GotoXY(37, 20);
+				Write("Выйти");
+				TextColor(15);
+				// As in the shop, row 1 reads its own key: 'd' opens the amount entry.
+				switch (menup)//стрелка
+				{
+					case 1: GotoXY(5, 10);
+						Write('>');
+						switch (ReadKey())
+						{
+							case 'd':
+								GotoXY(55, 10);
+								TextColor(7);
+								Read(ref amount);
+								TextColor(15);
+								break;
+							case 's': menup = 2; continue;
+							case 'w': menup = 3; continue;
+						}
+						break;
+					case 2: GotoXY(5, 14); Write('>'); break;
+					case 3: GotoXY(35, 20); Write('>'); break;
+				}
+				switch (ReadKey())
+				{
+					case 'w': menup--; break;
+					case 's': menup++; break;
+					case '\r':
+						if (menup == 3) goto location2;
+						if (menup == 2)
+						{
+							TextColor(4);
+							GotoXY(20, 14);
+							if (amount == 0)
+								Write("(вы ничего не выбрали)");
+							else if (amount > sfood || -amount > sklad)
+								Write("(недостаточно еды)");
+							else
+							{
+								sfood -= amount;
+								sklad += amount;
+								amount = 0;
+								break;
+							}
+							Delay(500);
+						}
+						break;
+				}
+				if (menup == 4 || menup == 0)//об конечных точек
+				{
+					if (menup == 0) 
+						menup = 3;
+					else 
+						menup = 1;
+				}
+			}
+			// The exit leaves the player one row above the entrance, so the next step doesn't
+			// enter again.
+			location2:
+				town();
+			PlayerY = 16;
+			drawplayer();
+		}
+		/// <summary>
 		/// Bank. The money field is the account: a positive value is savings and a negative value
 		/// is debt to the bank. mymoney is the cash carried by the player.
 		/// </summary>
@@ -772,3 +870,4 @@ using static CRT.CRT;
 			Write(player);
 		}
 	}
+}

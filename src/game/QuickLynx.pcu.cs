@@ -15,6 +15,10 @@ PABCSystem.PABCSystem.__CONFIG__.Add("locale", (object)"ru");PABCSystem.PABCSyst
 }
 }
 
+public static void Main() {
+Initialize();ResetState();RunGame();
+}
+
 public static void ResetState() {
 chat = "";
 // The collection is built only on the first reset. Later resets reuse the same four files.
@@ -48,6 +52,7 @@ void writeln();
 }
 } namespace game {
 public sealed partial class SaveSlotCollection : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<PABCSystem.TypedFile> {
+public PABCSystem.TypedFile[] NullBasedArray;
 public SaveSlotCollection() {NullBasedArray = new PABCSystem.TypedFile[4];{
 int i = (int)(0);
 while (i<4)

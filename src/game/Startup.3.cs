@@ -2,26 +2,7 @@ namespace game {
     using System;
     
     
-    [EntryAttribute]
-    public class Startup {
-        
-        public static int PlayerX;
-        
-        public static int FixedX;
-        
-        public static int PlayerY;
-        
-        public static int FixedY;
-        
-        public static int stepproc;
-        
-        public static int stepproccolor;
-        
-        public static char proc;
-        
-        public static int ProcX;
-        
-        public static int ProcY;
+    public partial class Startup {
         
         public static object[] PlayerRangeSet01;
         
@@ -136,6 +117,252 @@ namespace game {
         public static object[] ProcRangeSet30;
         
         public static object[] ProcRangeSet31;
+        
+        public static object[] CollisionProbe01;
+        
+        public static object[] CollisionProbe02;
+        
+        public static object[] CollisionProbe03;
+        
+        public static object[] CollisionProbe04;
+        
+        public static object[] CollisionProbe05;
+        
+        public static object[] CollisionProbe06;
+        
+        public static object[] CollisionProbe07;
+        
+        public static object[] CollisionProbe08;
+        
+        public static object[] CollisionProbe09;
+        
+        public static object[] CollisionProbe10;
+        
+        public static object[] CollisionProbe11;
+        
+        public static object[] CollisionProbe12;
+        
+        public static object[] CollisionProbe13;
+        
+        public static object[] CollisionProbe14;
+        
+        public static object[] CollisionProbe15;
+        
+        public static object[] CollisionProbe16;
+        
+        public static object[] CollisionProbe17;
+        
+        public static object[] CollisionProbe18;
+        
+        public static object[] CollisionProbe19;
+        
+        public static object[] CollisionProbe20;
+        
+        public static object[] CollisionProbe21;
+        
+        public static object[] CollisionProbe22;
+        
+        public static object[] CollisionProbe23;
+        
+        public static object[] CollisionProbe24;
+        
+        public static object[] CollisionProbe25;
+        
+        public static object[] CollisionProbe26;
+        
+        public static object[] CollisionProbe27;
+        
+        public static object[] CollisionProbe28;
+        
+        public static object[] CollisionProbe29;
+        
+        public static object[] CollisionProbe30;
+        
+        public static object[] CollisionProbe31;
+        
+        public static object[] CollisionProbe32;
+        
+        public static object[] CollisionProbe33;
+        
+        public static object[] CollisionProbe34;
+        
+        public static object[] CollisionProbe35;
+        
+        public static object[] CollisionProbe36;
+        
+        public static object[] CollisionProbe37;
+        
+        public static object[] CollisionProbe38;
+        
+        public static object[] CollisionProbe39;
+        
+        public static object[] CollisionProbe40;
+        
+        public static object[] CollisionProbe41;
+        
+        public static object[] CollisionProbe42;
+        
+        public static object[] CollisionProbe43;
+        
+        public static object[] CollisionProbe44;
+        
+        public static object[] CollisionProbe45;
+        
+        public static object[] CollisionProbe46;
+        
+        public static object[] CollisionProbe47;
+        
+        public static object[] CollisionProbe48;
+        
+        public static object[] CollisionProbe49;
+        
+        public static object[] CollisionProbe50;
+        
+        public static object[] FinishZoneSet01;
+        
+        public static object[] FinishZoneSet02;
+        
+        public static object[] FinishZoneSet03;
+        
+        public static object[] FinishZoneSet04;
+        
+        public static object[] FinishZoneSet05;
+        
+        public static object[] FinishZoneSet06;
+        
+        public static object[] FinishZoneSet07;
+        
+        public static object[] FinishZoneSet08;
+        
+        public static object[] FinishZoneSet09;
+        
+        public static object[] FinishZoneSet10;
+        
+        public static object[] FinishZoneSet11;
+        
+        public static object[] FinishZoneSet12;
+        
+        public static object[] FinishZoneSet13;
+        
+        public static object[] FinishZoneSet14;
+        
+        public static object[] FinishZoneSet15;
+        
+        public static object[] FinishZoneSet16;
+        
+        public static object[] FinishZoneSet17;
+        
+        public static object[] FinishZoneSet18;
+        
+        public static object[] FinishZoneSet19;
+        
+        public static object[] FinishZoneSet20;
+        
+        public static object[] FinishZoneSet21;
+        
+        public static object[] FinishZoneSet22;
+        
+        public static object[] FinishZoneSet23;
+        
+        public static object[] FinishZoneSet24;
+        
+        public static object[] FinishZoneSet25;
+        
+        public static object[] FinishZoneSet26;
+        
+        public static object[] FinishZoneSet27;
+        
+        public static object[] FinishZoneSet28;
+        
+        public static object[] FinishZoneSet29;
+        
+        public static object[] PoliceZoneSet01;
+        
+        public static object[] PoliceZoneSet02;
+        
+        public static object[] PoliceZoneSet03;
+        
+        public static object[] PoliceZoneSet04;
+        
+        public static object[] PoliceZoneSet05;
+        
+        public static object[] PoliceZoneSet06;
+        
+        public static object[] PoliceZoneSet07;
+        
+        public static object[] PoliceZoneSet08;
+        
+        public static object[] PoliceZoneSet09;
+        
+        public static object[] PoliceZoneSet10;
+        
+        public static object[] PoliceZoneSet11;
+        
+        public static object[] PoliceZoneSet12;
+        
+        public static object[] PoliceZoneSet13;
+        
+        public static object[] PoliceZoneSet14;
+        
+        public static object[] PoliceZoneSet15;
+        
+        public static object[] PoliceZoneSet16;
+        
+        public static object[] PoliceZoneSet17;
+        
+        public static object[] PoliceZoneSet18;
+        
+        public static object[] PoliceZoneSet19;
+        
+        public static object[] PoliceZoneSet20;
+        
+        public static object[] PoliceZoneSet21;
+        
+        public static object[] PoliceZoneSet22;
+        
+        public static object[] PoliceZoneSet23;
+        
+        public static object[] PoliceZoneSet24;
+        
+        public static object[] PoliceZoneSet25;
+        
+        public static object[] PoliceZoneSet26;
+        
+        public static object[] PoliceZoneSet27;
+        
+        public static object[] PoliceZoneSet28;
+        
+        public static object[] PoliceZoneSet29;
+        
+        public static object[] PoliceZoneSet30;
+        
+        public static object[] PoliceZoneSet31;
+        
+        public static object[] PoliceZoneSet32;
+        
+        public static object[] PoliceZoneSet33;
+        
+        public static object[] PoliceZoneSet34;
+        
+        public static object[] PoliceZoneSet35;
+        
+        public static object[] PoliceZoneSet36;
+        
+        public static object[] PoliceZoneSet37;
+        
+        public static object[] PoliceZoneSet38;
+        
+        public static object[] PoliceZoneSet39;
+        
+        public static object[] PoliceZoneSet40;
+        
+        public static object[] PoliceZoneSet41;
+        
+        public static object[] PoliceZoneSet42;
+        
+        public static object[] BuyReceipt;
+        
+        public static object[] SellReceipt;
         
         private static object Range(int low, int high) {
             return PABCSystem.PABCSystem.CreateDiapason(low, high);

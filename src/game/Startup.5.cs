@@ -110,8 +110,7 @@ if (FixedX == 26 && FixedY == 18)
     continue;
 System.Array.Resize(ref FinishZoneSet29, 1);
 FinishZoneSet29[0] = PABCSystem.PABCSystem.CreateDiapason(43, 47);
-// This test reads ProcX, not FixedX, so for this row it depends on ProcX's value at call time.
-if (PABCSystem.PABCSystem.InSet(ProcX, PABCSystem.PABCSystem.CreateSet(FinishZoneSet29)) && FixedY == 10)
+if (PABCSystem.PABCSystem.InSet(FixedX, PABCSystem.PABCSystem.CreateSet(FinishZoneSet29)) && FixedY == 10)
     continue;
 if (FixedX == 74 && FixedY == 10)
     continue;

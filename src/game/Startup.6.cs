@@ -23,7 +23,7 @@ namespace game
 			cheatpan = false;;
 			chmon = false;;
 			preview = false;;
-			ColorTheme = 1;;
+			them = 1;;
 			CRT.CRT.TextBackground(CRT.CRT.Green);
 			// The same nine digits are checked key by key in the play loop and shown to the player
 			// in the level 4 intro.
@@ -577,9 +577,9 @@ namespace game
 						CRT.CRT.GotoXY(6, 14);
 						Write("Выбрать цветовую тему:    ");
 						CRT.CRT.TextColor(CRT.CRT.Blue);
-						Write(ColorTheme);
+						Write(them);
 						CRT.CRT.TextColor(CRT.CRT.Black);
-						switch (ColorTheme)
+						switch (them)
 						{
 							case 1:
 							{
@@ -650,15 +650,15 @@ namespace game
 										// The theme cycles 1→2→3→1, and the background colour
 										// changes at once. It is set again before play starts, so
 										// a loaded game also uses the current theme.
-										if(ColorTheme == 3)
+										if(them == 3)
 										{
-											ColorTheme = 1;;
+											them = 1;;
 										}
 										else
 										{
-											ColorTheme++;;
+											them++;;
 										}
-										switch (ColorTheme)
+										switch (them)
 										{
 											case 1:
 											{
@@ -764,7 +764,7 @@ namespace game
 					preview = false;;
 					gfood = 0;;
 					sfood = 1;;
-					ProductCode = 5983;;
+					prod = 5983;;
 					chat = "";;
 					step = 0;;
 					AnchorX = 74;;
@@ -777,10 +777,10 @@ namespace game
 					stepproc = 0;;
 					stepproccolor = 0;;
 					changeproc();
-					Level2Intro = true;;
-					Level4Intro = true;;
-					Level10Intro = true;;
-					DebtWarningShown = false;;
+					lvl2 = true;;
+					lvl4 = true;;
+					lvl10 = true;;
+					msg1 = false;;
 					graph();
 				}
 				// The glyphs are set on every entry into play, including after a load, because the
@@ -788,10 +788,10 @@ namespace game
 				villager = '♀';;
 				finish = '$';;
 				player = '☺';;
-				TaxSymbol = '%';;
+				proc = '%';;
 				police = '☻';;
 				health = '♥';;
-				switch (ColorTheme)
+				switch (them)
 				{
 					case 1:
 					{
@@ -978,9 +978,9 @@ namespace game
 						if(location() == 5) location05();
 						// The debt warning is shown once per game. The flag is reset only when a
 						// new game starts.
-						if(money < 0 && !(DebtWarningShown))
+						if(money < 0 && !(msg1))
 						{
-							DebtWarningShown = true;;
+							msg1 = true;;
 							chat = "У вас задолжность в банке!";;
 						}
 						// A villager hit costs 2 health and sends that villager back to 74,10, the
@@ -1007,7 +1007,7 @@ namespace game
 							changeproc();
 							stepproc = 0;;
 						}
-						if(level >= 2 && Level2Intro == yes)
+						if(level >= 2 && lvl2 == yes)
 						{
 							gamewindow(7, 17);
 							CRT.CRT.GotoXY(5, 11);
@@ -1020,10 +1020,10 @@ namespace game
 							Write('$');
 							CRT.CRT.TextColor(CRT.CRT.Black);
 							Write(')');
-							Level2Intro = false;
+							lvl2 = false;
 							closepage(8);
 						}
-						if(level >= 4 && Level4Intro == yes)
+						if(level >= 4 && lvl4 == yes)
 						{
 							gamewindow(7, 22);
 							CRT.CRT.GotoXY(5, 11);
@@ -1048,10 +1048,10 @@ namespace game
 							Write('$');
 							CRT.CRT.TextColor(CRT.CRT.Black);
 							Write(')');
-							Level4Intro = false;
+							lvl4 = false;
 							closepage(8);
 						}
-						if(level >= 10 && Level10Intro == yes)
+						if(level >= 10 && lvl10 == yes)
 						{
 							gamewindow(7, 17);
 							CRT.CRT.GotoXY(5, 11);
@@ -1060,7 +1060,7 @@ namespace game
 							Write("Т.к. игра находится в альфа разработке, мы предлагаем вам отправлять ваши");
 							CRT.CRT.GotoXY(5, 15);
 							Write("идеи на мой E-mail. Спасибо за уделенное время, приятной вам игры :)");
-							Level10Intro = false;
+							lvl10 = false;
 							closepage(8);
 						}
 						// Being caught clears both money counters, costs 4 health, and puts the

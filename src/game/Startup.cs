@@ -47,6 +47,7 @@ namespace game
 		/// Shared record reused by every save, load and date read; each read overwrites it.
 		/// </summary>
 		public static Tsaves save;
-		public static bool IsInitialized=true;
+		public static bool IsInitialized=false;
+		public static SaveSlotCollection savefile;
     }
 }
