@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using game;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace game.Tests
+{
+	/// <summary>
+	/// Drives the game as Main joins it, on scripted keys, in a folder of its own for the save files.
+	/// </summary>
+	public class GameTests
+	{
+		readonly StringWriter screen = new StringWriter();
+		
+		[DllImport("libc")]
+		static extern int open(string path, int flags);
+		
+		[DllImport("libc")]
+		static extern int dup2(int from, int to);
+		
+		// Standard input is /dev/null, so the keys always come from Console.In, never from a
+		// terminal the tests were started in.
+		static GameTests()
+		{
+			dup2(open("/dev/null", 0), 0);
+		}
+		
+		public GameTests()
+		{
+			var folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			Directory.SetCurrentDirectory(folder);
+			Console.SetOut(screen);
+		}
+		
+		void Play(string keys)
+		{
+			Console.SetIn(new StringReader(keys));
+			Startup.Main();
+			Assert.Equal(-1, Console.In.Peek());
+		}
+		
+		// Writes a game into slot 1 with the player at (30, 12), the police at its start and the
+		// salary at (40, 14); change then sets anything else.
+		void SaveGame(Action change)
+		{
+			Play("w\r");
+			Startup.money = 0;
+			Startup.mymoney = 1000;
+			Startup.sfood = 3;
+			Startup.gfood = 0;
+			Startup.sklad = 0;
+			Startup.Health = 10;
+			Startup.LevelPoints = 5;
+			Startup.level = 1;
+			Startup.PlayerX = 30;
+			Startup.PlayerY = 12;
+			Startup.AnchorX = 74;
+			Startup.AnchorY = 10;
+			Startup.TargetX = 2;
+			Startup.TargetY = 10;
+			Startup.FixedX = 40;
+			Startup.FixedY = 14;
+			Startup.commander = false;
+			Startup.cheatpan = false;
+			Startup.them = 1;
+			change();
+			Startup.savegame(1);
+		}
+		
+		// Loads slot 1 from the main menu, plays the keys, and goes back through the menu to "Выйти".
+		void PlaySaved(string keys, string after = "mw\r")
+		{
+			Play("s\r\r" + keys + after);
+		}
+		
+		[Fact]
+		public void MainMenu_WrapsBothWays_AndEnterOnExitEndsTheGame()
+		{
+			Play("ssssssw\r");
+			Assert.Equal(6, Startup.punktmenu);
+			Assert.Contains("Чиновник", screen.ToString());
+		}
+		
+		[Fact]
+		public void SavedGame_LoadsBack_AndUnusedSlotReadsAsNotSaved()
+		{
+			SaveGame(() => { Startup.sklad = 7; Startup.commander = true; });
+			Startup.mymoney = 1;
+			Startup.sklad = 0;
+			Startup.PlayerX = 2;
+			Startup.commander = false;
+			
+			Assert.True(Startup.savedgame(1));
+			Assert.False(Startup.savedgame(2));
+			Assert.StartsWith(DateTime.Now.Day + "." + DateTime.Now.Month + ".", Startup.datesave(1));
+			Startup.loadgame(1);
+			Assert.Equal((1000, 7, 30, true), (Startup.mymoney, Startup.sklad, Startup.PlayerX, Startup.commander));
+		}
+		
+		[Fact]
+		public void Walking_WallsStopThePlayer_FreeCellsLetHimPass()
+		{
+			Startup.PlayerX = 2;
+			Startup.PlayerY = 7;
+			Startup.MPLeft();
+			Assert.Equal((2, 7), (Startup.PlayerX, Startup.PlayerY));
+			Startup.MPRight();
+			Assert.Equal((3, 7), (Startup.PlayerX, Startup.PlayerY));
+			Startup.MPUp();
+			Assert.Equal((3, 7), (Startup.PlayerX, Startup.PlayerY));
+			Startup.MPDown();
+			Assert.Equal((3, 8), (Startup.PlayerX, Startup.PlayerY));
+		}
+		
+		[Fact]
+		public void Salary_PickedUpOnAStep_RaisesMoneyAndSalaries()
+		{
+			SaveGame(() => { Startup.FixedX = 31; Startup.FixedY = 12; });
+			PlaySaved("d");
+			Assert.Equal(6, Startup.LevelPoints);
+			Assert.InRange(Startup.money, 501, 1000);
+		}
+		
+		[Fact]
+		public void Police_CatchingThePlayer_CostsHealthAndSendsBothBack()
+		{
+			SaveGame(() => { Startup.AnchorX = 31; Startup.AnchorY = 12; });
+			PlaySaved("d\r");
+			Assert.Equal((6, 0, 0), (Startup.Health, Startup.money, Startup.mymoney));
+			Assert.Equal((28, 18, 74, 10), (Startup.PlayerX, Startup.PlayerY, Startup.AnchorX, Startup.AnchorY));
+		}
+		
+		[Fact]
+		public void ChangeFin_NeverPutsTheSalaryOnTheBankDoor()
+		{
+			Startup.ProcX = 45;
+			for (int n = 0; n < 3000; n++)
+			{
+				Startup.changefin();
+				Assert.False(Startup.FixedY == 10 && Startup.FixedX >= 43 && Startup.FixedX <= 47);
+			}
+		}
+		
+		[Fact]
+		public void Warehouse_MovesFoodBothWays_ButNoMoreThanThereIs()
+		{
+			SaveGame(() => { Startup.PlayerX = 65; Startup.PlayerY = 16; });
+			PlaySaved("s" + "s\r" + "wd2\ns\r" + "wd-1\ns\r" + "wd5\ns\r" + "s\r");
+			Assert.Equal((2, 1), (Startup.sfood, Startup.sklad));
+			Assert.Equal((65, 16), (Startup.PlayerX, Startup.PlayerY));
+			Assert.Contains("(вы ничего не выбрали)", screen.ToString());
+			Assert.Contains("(недостаточно еды)", screen.ToString());
+		}
+		
+		[Fact]
+		public void SaveCommand_WritesTheChosenSlot_AndQuitEndsTheGame()
+		{
+			SaveGame(() => Startup.commander = true);
+			Play("s\r\r" + "/save\ns\r" + "/quit\n");
+			Assert.Equal("Игра сохранена в слот 2", Startup.chat);
+			Assert.True(Startup.savedgame(2));
+			Startup.PlayerX = 2;
+			Startup.loadgame(2);
+			Assert.Equal(30, Startup.PlayerX);
+		}
+		
+		[Fact]
+		public void MenuCommand_ReturnsToTheMainMenu()
+		{
+			SaveGame(() => Startup.commander = true);
+			PlaySaved("/menu\n", "w\r");
+			Assert.Equal(6, Startup.punktmenu);
+		}
+		
+		[Fact]
+		public void CheatCommands_CountOnlyWithThePanelOn_AndEmptyOrUnknownSayWhy()
+		{
+			SaveGame(() => Startup.commander = true);
+			Play("s\r\r" + "/coord\n/\n/quit\n");
+			Assert.False(Startup.coord);
+			Assert.Contains("Неизвестная команда: coord", screen.ToString());
+			Assert.Contains("Вы не ввели команду", screen.ToString());
+			
+			Play("s\r\r" + "0713091656" + "/coord\n/police\n/quit\n");
+			Assert.True(Startup.coord);
+			Assert.False(Startup.policeturn);
+		}
+	}
+}
