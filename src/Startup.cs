@@ -464,7 +464,7 @@ namespace game {
 				GotoXY(53, 9);
 				Write("╓──────╖");
 				GotoXY(53, 10);
-				Write("║", amount.ToString().PadRight(6), "║");
+				Write("║ ", amount.ToString().PadRight(5), "║");
 				GotoXY(53, 11);
 				Write("╙──────╜");
 				GotoXY(7, 12);
@@ -492,6 +492,8 @@ namespace game {
 							case 'd':
 								GotoXY(55, 10);
 								TextColor(7);
+								Write("     ");
+								GotoXY(55, 10);
 								Read(ref amount);
 								TextColor(15);
 								break;

@@ -66,9 +66,14 @@ namespace game.Tests
 			Startup.FixedY = 14;
 			Startup.commander = false;
 			Startup.cheatpan = false;
+			Startup.lvl2 = Startup.lvl4 = Startup.lvl10 = false;
 			Startup.them = 1;
 			change();
 			Startup.savegame(1);
+			// Saves don't keep the step counters: these let the police move on the first step
+			// after the load, and the villager only from then on.
+			Startup.step = 0;
+			Startup.stepvill = 1;
 		}
 		
 		// Loads slot 1 from the main menu, plays the keys, and goes back through the menu to "Выйти".
@@ -188,6 +193,75 @@ namespace game.Tests
 			Play("s\r\r" + "0713091656" + "/coord\n/police\n/quit\n");
 			Assert.True(Startup.coord);
 			Assert.False(Startup.policeturn);
+		}
+
+		[Fact]
+		public void NewGame_StartsInTownWithItsStartValues()
+		{
+			Play("\r" + "mw\r");
+			Assert.Equal((28, 18, 5000, 10, 5983), (Startup.PlayerX, Startup.PlayerY, Startup.mymoney, Startup.Health, Startup.prod));
+			Assert.Contains("г.Светловодск", screen.ToString());
+		}
+		
+		[Fact]
+		public void InfoScreens_OpenAndReturnOnEnter_AndSettingsCycleTheTheme()
+		{
+			Play("ss\r\r" + "ss\r\r" + "w\r" + "s\r" + "s\r" + "ss\r");
+			Assert.Contains("ИНСТРУКЦИЯ", screen.ToString());
+			Assert.Contains("ПРО ИГРУ", screen.ToString());
+			Assert.Equal(2, Startup.them);
+		}
+		
+		[Fact]
+		public void Home_CooksAndEatsFood_AndLeavesByTheDoor()
+		{
+			SaveGame(() => { Startup.PlayerX = 28; Startup.PlayerY = 18; Startup.Health = 5; });
+			PlaySaved("a" + "ss\r" + "w\r" + "ss\r");
+			Assert.Equal((2, 0, 6, -1000), (Startup.sfood, Startup.gfood, Startup.Health, Startup.money));
+			Assert.Equal((28, 18), (Startup.PlayerX, Startup.PlayerY));
+		}
+		
+		[Fact]
+		public void Shop_SellsFoodForCash()
+		{
+			SaveGame(() => { Startup.PlayerX = 12; Startup.PlayerY = 15; });
+			Startup.prod = 100;
+			PlaySaved("d" + "d2\ns\r\r" + "s\r");
+			Assert.Equal((5, 98, 0), (Startup.sfood, Startup.prod, Startup.mymoney));
+			Assert.Equal((12, 15), (Startup.PlayerX, Startup.PlayerY));
+		}
+		
+		[Fact]
+		public void Bank_TakesADepositFromCash()
+		{
+			SaveGame(() => { Startup.PlayerX = 44; Startup.PlayerY = 11; });
+			PlaySaved("w" + "s\r" + "400\n" + "\r\r" + "sss\r");
+			Assert.Equal((400, 600), (Startup.money, Startup.mymoney));
+			Assert.Equal((44, 11), (Startup.PlayerX, Startup.PlayerY));
+		}
+		
+		[Fact]
+		public void LevelIntro_ShowsOnceAtLevel2_AndClosesOnEnter()
+		{
+			SaveGame(() => { Startup.FixedX = 31; Startup.FixedY = 12; Startup.LevelPoints = 19; Startup.lvl2 = true; Startup.TargetX = 70; });
+			PlaySaved("d\r");
+			Assert.Equal((2, false), (Startup.level, Startup.lvl2));
+			Assert.Contains("Вы переходите на 2-й уровень!", screen.ToString());
+		}
+		
+		[Fact]
+		public void Villagers_AndTaxes_CostHealthWhenMetFromTheirLevels()
+		{
+			SaveGame(() => { Startup.TargetX = 31; Startup.TargetY = 12; Startup.LevelPoints = 20; Startup.level = 2; });
+			PlaySaved("d");
+			Assert.Equal((8, 74, 10), (Startup.Health, Startup.TargetX, Startup.TargetY));
+			
+			SaveGame(() => { Startup.LevelPoints = 40; Startup.level = 4; });
+			Startup.ProcX = 31;
+			Startup.ProcY = 12;
+			PlaySaved("d");
+			Assert.Equal(9, Startup.Health);
+			Assert.InRange(Startup.money, -999, 0);
 		}
 	}
 }
