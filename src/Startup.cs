@@ -241,6 +241,7 @@ namespace game {
 									GotoXY(17, 14);
 									TextColor(4);
 									Write("(вы ничего не выбрали)");
+									Delay(500);
 								}
 								if(buyprod>0)
 								{
