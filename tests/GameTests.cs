@@ -151,6 +151,17 @@ namespace game.Tests
 		}
 		
 		[Fact]
+		public void ChangeProc_NeverPutsTheTaxOnTheShop()
+		{
+			(Startup.PlayerX, Startup.PlayerY) = (19, 14);
+			for (int n = 0; n < 2000; n++)
+			{
+				Startup.changeproc();
+				Assert.False(Startup.ProcX >= 14 && Startup.ProcX <= 17 && Startup.ProcY >= 13 && Startup.ProcY <= 17);
+			}
+		}
+		
+		[Fact]
 		public void Warehouse_MovesFoodBothWays_ButNoMoreThanThereIs()
 		{
 			SaveGame(() => { Startup.PlayerX = 65; Startup.PlayerY = 16; });

@@ -494,7 +494,7 @@ namespace game {
                 || (InSetOf(ref ProcRangeSet29, ProcX, Range(43, 47)) && (ProcY == 10))
                 || ((ProcX == 74) && (ProcY == 10))
                 || ((ProcX == 13) && (ProcY == 15))
-                || (InSetOf(ref ProcRangeSet30, FixedX, Range(14, 13)) && InSetOf(ref ProcRangeSet31, FixedY, Range(13, 17)));
+                || (InSetOf(ref ProcRangeSet30, ProcX, Range(14, 17)) && InSetOf(ref ProcRangeSet31, ProcY, Range(13, 17)));
         }
     }
 }
