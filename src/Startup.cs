@@ -303,12 +303,8 @@ namespace game {
 									GotoXY(27, 21);
 									Write(" (Нажмите Enter)");
 									
-									sfood += buyprod;
 									if(prod >= buyprod)
 									{
-										prod -= buyprod;
-										if(prod >= buyprod)
-										{
 											// When cash is short, the cost is taken from the bank
 											// balance (money), which may go below zero and become
 											// debt. A cost above 900000, the limit stated in the
@@ -326,6 +322,8 @@ namespace game {
 											else
 												mymoney -= 500 * buyprod;
 											
+											sfood += buyprod;
+											prod -= buyprod;
 											// Resetting to 0 makes the next redraw show an empty
 											// checkout line.
 											buyprod = 0;
@@ -342,7 +340,6 @@ namespace game {
 													// menu again.
 													continue;
 											}
-										}
 									}
 								}
 								if(buyprod < 0)
@@ -648,7 +645,7 @@ namespace game {
 										GotoXY(37, 14);
 										Read(ref d);
 									}
-									while (d > money);
+									while (d > money || d < 0);
 									mymoney += d;
 									money -= d;
 									d = 0;
@@ -680,8 +677,8 @@ namespace game {
 								}
 								break;
 							// Deposit. The 0$ cash warning only shows a message and the entry box
-							// still opens. Entry repeats until the amount fits in the cash on
-							// hand.
+							// still opens. Entry repeats until the amount is not negative and
+							// fits in the cash on hand.
 							case 2: 
 								do
 								{
@@ -712,7 +709,7 @@ namespace game {
 									GotoXY(37, 14);
 									Read(ref g);
 								}
-								while (g > mymoney);
+								while (g > mymoney || g < 0);
 								mymoney -= g;
 								money += g;
 								g = 0;
@@ -768,7 +765,7 @@ namespace game {
 										GotoXY(37, 14);
 										Read(ref g);
 									}
-									while (g > mymoney);
+									while (g > mymoney || g < 0);
 									mymoney -= g;
 									money += g;
 									g = 0;

@@ -240,6 +240,21 @@ namespace game.Tests
 			PlaySaved("d" + "d2\ns\r\r" + "s\r");
 			Assert.Equal((5, 98, 0), (Startup.sfood, Startup.prod, Startup.mymoney));
 			Assert.Equal((12, 15), (Startup.PlayerX, Startup.PlayerY));
+			
+			// The order is paid for even when the stock holds less than twice it.
+			SaveGame(() => { Startup.PlayerX = 12; Startup.PlayerY = 15; });
+			Startup.prod = 3;
+			PlaySaved("d" + "d2\ns\r\r" + "s\r");
+			Assert.Equal((5, 1, 0, 0), (Startup.sfood, Startup.prod, Startup.mymoney, Startup.buyprod));
+			
+			// Short stock, and a cost over the bank's 900000 limit, hand over no food.
+			SaveGame(() => { Startup.PlayerX = 12; Startup.PlayerY = 15; });
+			Startup.prod = 1;
+			PlaySaved("d" + "d2\ns\r" + "s\r");
+			Assert.Equal((3, 1, 1000), (Startup.sfood, Startup.prod, Startup.mymoney));
+			Startup.prod = 5983;
+			PlaySaved("d" + "d2000\ns\r" + "s\r");
+			Assert.Equal((3, 5983, 1000, 0), (Startup.sfood, Startup.prod, Startup.mymoney, Startup.money));
 		}
 		
 		[Fact]

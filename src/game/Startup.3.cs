@@ -490,7 +490,7 @@ namespace game {
                 || (ProcX <= 0)
                 || (ProcY <= 0)
                 || (InSetOf(ref ProcRangeSet27, ProcX, Range(37, 42)) && InSetOf(ref ProcRangeSet28, ProcY, Range(20, 21)))
-                || ((ProcX == 26) && (ProcY == 18))
+                || ((ProcX == 27) && (ProcY == 18))
                 || (InSetOf(ref ProcRangeSet29, ProcX, Range(43, 47)) && (ProcY == 10))
                 || ((ProcX == 74) && (ProcY == 10))
                 || ((ProcX == 13) && (ProcY == 15))

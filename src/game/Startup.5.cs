@@ -106,7 +106,7 @@ if (PABCSystem.PABCSystem.InSet(FixedX, PABCSystem.PABCSystem.CreateSet(FinishZo
 new System.Func<object[]>(()=>{System.Array.Resize(ref FinishZoneSet28, 1);FinishZoneSet28[0] = PABCSystem.PABCSystem.CreateDiapason(20, 21);return FinishZoneSet28;})())))
     continue;
 // Single cells are excluded with plain equality instead of a set.
-if (FixedX == 26 && FixedY == 18)
+if (FixedX == 27 && FixedY == 18)
     continue;
 System.Array.Resize(ref FinishZoneSet29, 1);
 FinishZoneSet29[0] = PABCSystem.PABCSystem.CreateDiapason(43, 47);
