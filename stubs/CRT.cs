@@ -70,7 +70,7 @@ namespace CRT_implementation______
 	public static class CRT_implementation______
 	{
 		// The unit's set-up: the screen's box-drawing glyphs and Russian texts need UTF-8 output.
-		public static void az()
+		public static void __InitModule__()
 		{
 			Console.OutputEncoding = new System.Text.UTF8Encoding(false);
 		}

@@ -183,7 +183,7 @@ namespace PABCSystem_implementation______
 	public static class PABCSystem_implementation______
 	{
 		// The unit needs no set-up here: its state is made when first used.
-		public static void aw()
+		public static void __InitModule__()
 		{
 		}
 	}
@@ -194,7 +194,7 @@ namespace __RunMode_implementation______
 	public static class __RunMode_implementation______
 	{
 		// The run mode needs no set-up here: the game always runs as a console program.
-		public static void ay()
+		public static void __InitModule__()
 		{
 		}
 	}

@@ -58,16 +58,16 @@ namespace game.Tests
 			Startup.level = 1;
 			Startup.PlayerX = 30;
 			Startup.PlayerY = 12;
-			Startup.AnchorX = 74;
-			Startup.AnchorY = 10;
-			Startup.TargetX = 2;
-			Startup.TargetY = 10;
-			Startup.FixedX = 40;
-			Startup.FixedY = 14;
+			Startup.PoliceX = 74;
+			Startup.PoliceY = 10;
+			Startup.VillagerX = 2;
+			Startup.VillagerY = 10;
+			Startup.DollarX = 40;
+			Startup.DollarY = 14;
 			Startup.commander = false;
 			Startup.cheatpan = false;
 			Startup.lvl2 = Startup.lvl4 = Startup.lvl10 = false;
-			Startup.them = 1;
+			Startup.theme = 1;
 			change();
 			Startup.savegame(1);
 			// Saves don't keep the step counters: these let the police move on the first step
@@ -124,7 +124,7 @@ namespace game.Tests
 		[Fact]
 		public void Salary_PickedUpOnAStep_RaisesMoneyAndSalaries()
 		{
-			SaveGame(() => { Startup.FixedX = 31; Startup.FixedY = 12; });
+			SaveGame(() => { Startup.DollarX = 31; Startup.DollarY = 12; });
 			PlaySaved("d");
 			Assert.Equal(6, Startup.LevelPoints);
 			Assert.InRange(Startup.money, 501, 1000);
@@ -133,10 +133,10 @@ namespace game.Tests
 		[Fact]
 		public void Police_CatchingThePlayer_CostsHealthAndSendsBothBack()
 		{
-			SaveGame(() => { Startup.AnchorX = 31; Startup.AnchorY = 12; });
+			SaveGame(() => { Startup.PoliceX = 31; Startup.PoliceY = 12; });
 			PlaySaved("d\r");
 			Assert.Equal((6, 0, 0), (Startup.Health, Startup.money, Startup.mymoney));
-			Assert.Equal((28, 18, 74, 10), (Startup.PlayerX, Startup.PlayerY, Startup.AnchorX, Startup.AnchorY));
+			Assert.Equal((28, 18, 74, 10), (Startup.PlayerX, Startup.PlayerY, Startup.PoliceX, Startup.PoliceY));
 		}
 		
 		[Fact]
@@ -146,7 +146,7 @@ namespace game.Tests
 			for (int n = 0; n < 3000; n++)
 			{
 				Startup.changefin();
-				Assert.False(Startup.FixedY == 10 && Startup.FixedX >= 43 && Startup.FixedX <= 47);
+				Assert.False(Startup.DollarY == 10 && Startup.DollarX >= 43 && Startup.DollarX <= 47);
 			}
 		}
 		
@@ -220,7 +220,7 @@ namespace game.Tests
 			Play("ss\r\r" + "ss\r\r" + "w\r" + "s\r" + "s\r" + "ss\r");
 			Assert.Contains("ИНСТРУКЦИЯ", screen.ToString());
 			Assert.Contains("ПРО ИГРУ", screen.ToString());
-			Assert.Equal(2, Startup.them);
+			Assert.Equal(2, Startup.theme);
 		}
 		
 		[Fact]
@@ -269,7 +269,7 @@ namespace game.Tests
 		[Fact]
 		public void LevelIntro_ShowsOnceAtLevel2_AndClosesOnEnter()
 		{
-			SaveGame(() => { Startup.FixedX = 31; Startup.FixedY = 12; Startup.LevelPoints = 19; Startup.lvl2 = true; Startup.TargetX = 70; });
+			SaveGame(() => { Startup.DollarX = 31; Startup.DollarY = 12; Startup.LevelPoints = 19; Startup.lvl2 = true; Startup.VillagerX = 70; });
 			PlaySaved("d\r");
 			Assert.Equal((2, false), (Startup.level, Startup.lvl2));
 			Assert.Contains("Вы переходите на 2-й уровень!", screen.ToString());
@@ -278,9 +278,9 @@ namespace game.Tests
 		[Fact]
 		public void Villagers_AndTaxes_CostHealthWhenMetFromTheirLevels()
 		{
-			SaveGame(() => { Startup.TargetX = 31; Startup.TargetY = 12; Startup.LevelPoints = 20; Startup.level = 2; });
+			SaveGame(() => { Startup.VillagerX = 31; Startup.VillagerY = 12; Startup.LevelPoints = 20; Startup.level = 2; });
 			PlaySaved("d");
-			Assert.Equal((8, 74, 10), (Startup.Health, Startup.TargetX, Startup.TargetY));
+			Assert.Equal((8, 74, 10), (Startup.Health, Startup.VillagerX, Startup.VillagerY));
 			
 			SaveGame(() => { Startup.LevelPoints = 40; Startup.level = 4; });
 			Startup.ProcX = 31;

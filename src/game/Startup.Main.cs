@@ -11,7 +11,7 @@ if (!IsInitialized) {
 // entries are therefore added only once.
 IsInitialized = true;
 PABCSystem.PABCSystem.IsConsoleApplication = true;
-PABCSystem.PABCSystem.__CONFIG__.Add("locale", (object)"ru");PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", (object)"ru-RU");PABCSystem_implementation______.PABCSystem_implementation______.aw();__RunMode_implementation______.__RunMode_implementation______.ay();CRT_implementation______.CRT_implementation______.az();
+PABCSystem.PABCSystem.__CONFIG__.Add("locale", (object)"ru");PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", (object)"ru-RU");PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();__RunMode_implementation______.__RunMode_implementation______.__InitModule__();CRT_implementation______.CRT_implementation______.__InitModule__();
 }
 }
 
@@ -22,7 +22,7 @@ Initialize();ResetState();RunGame();
 public static void ResetState() {
 chat = "";
 // The collection is built only on the first reset. Later resets reuse the same four files.
-if ((object)savefile == null)savefile = new SaveSlotCollection();save.an();
+if ((object)savefile == null)savefile = new SaveSlotCollection();save.Init();
 }
 }
 

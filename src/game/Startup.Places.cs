@@ -58,13 +58,13 @@ namespace game {
 					case '\r':
 						switch (menup)
 						{
-							// Sleeping sets the anchor and target coordinates and the chat
+							// Sleeping sets the police and villager coordinates and the chat
 							// message, then leaves through the same exit as "Выйти".
 							case 1:
-								AnchorX = 74;
-								AnchorY = 10;
-								TargetX = 2;
-								TargetY = 10;
+								PoliceX = 74;
+								PoliceY = 10;
+								VillagerX = 2;
+								VillagerY = 10;
 								chat = "Вы хорошо выспались :)";
 								goto location2;
 							case 2:

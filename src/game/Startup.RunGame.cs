@@ -23,7 +23,7 @@ namespace game
 			cheatpan = false;;
 			chmon = false;;
 			preview = false;;
-			them = 1;;
+			theme = 1;;
 			CRT.CRT.TextBackground(CRT.CRT.Green);
 			// The same nine digits are checked key by key in the play loop and shown to the player
 			// in the level 4 intro.
@@ -577,9 +577,9 @@ namespace game
 						CRT.CRT.GotoXY(6, 14);
 						Write("Выбрать цветовую тему:    ");
 						CRT.CRT.TextColor(CRT.CRT.Blue);
-						Write(them);
+						Write(theme);
 						CRT.CRT.TextColor(CRT.CRT.Black);
-						switch (them)
+						switch (theme)
 						{
 							case 1:
 							{
@@ -650,15 +650,15 @@ namespace game
 										// The theme cycles 1→2→3→1, and the background colour
 										// changes at once. It is set again before play starts, so
 										// a loaded game also uses the current theme.
-										if(them == 3)
+										if(theme == 3)
 										{
-											them = 1;;
+											theme = 1;;
 										}
 										else
 										{
-											them++;;
+											theme++;;
 										}
-										switch (them)
+										switch (theme)
 										{
 											case 1:
 											{
@@ -767,13 +767,13 @@ namespace game
 					prod = 5983;;
 					chat = "";;
 					step = 0;;
-					AnchorX = 74;;
-					AnchorY = 10;;
+					PoliceX = 74;;
+					PoliceY = 10;;
 					changefin();
 					stepdollar = 0;;
 					stepvill = 0;;
-					TargetX = 2;;
-					TargetY = 10;;
+					VillagerX = 2;;
+					VillagerY = 10;;
 					stepproc = 0;;
 					stepproccolor = 0;;
 					changeproc();
@@ -791,7 +791,7 @@ namespace game
 				proc = '%';;
 				police = '☻';;
 				health = '♥';;
-				switch (them)
+				switch (theme)
 				{
 					case 1:
 					{
@@ -815,10 +815,10 @@ namespace game
 				CRT.CRT.GotoXY(PlayerX, PlayerY);
 				Write(player);
 				CRT.CRT.TextColor(CRT.CRT.Blue);
-				CRT.CRT.GotoXY(AnchorX, AnchorY);
+				CRT.CRT.GotoXY(PoliceX, PoliceY);
 				Write(police);
 				CRT.CRT.TextColor(CRT.CRT.LightRed);
-				CRT.CRT.GotoXY(FixedX, FixedY);
+				CRT.CRT.GotoXY(DollarX, DollarY);
 				Write(finish);
 				// Villagers appear only from level 2 and taxes only from level 4. The same rule
 				// applies to the collision checks further down.
@@ -985,12 +985,12 @@ namespace game
 						}
 						// A villager hit costs 2 health and sends that villager back to 74,10, the
 						// police start point.
-						if((PlayerX == TargetX && PlayerY == TargetY && level >= 2 && villturn == yes))
+						if((PlayerX == VillagerX && PlayerY == VillagerY && level >= 2 && villturn == yes))
 						{
 							chat = "Вас ранил житель (-2xp)";;
 							Health -= 2;
-							TargetX = 74;;
-							TargetY = 10;;
+							VillagerX = 74;;
+							VillagerY = 10;;
 						}
 						// A tax costs 1 health and between 0 and 999 money, which can push money
 						// below zero. It then moves to a new spot.
@@ -1065,7 +1065,7 @@ namespace game
 						}
 						// Being caught clears both money counters, costs 4 health, and puts the
 						// player and the police back at their start points.
-						if((PlayerX == AnchorX && PlayerY == AnchorY && policeturn == yes))
+						if((PlayerX == PoliceX && PlayerY == PoliceY && policeturn == yes))
 						{
 							gamewindow(10, 16);
 							money = 0;
@@ -1079,8 +1079,8 @@ namespace game
 							chat = "Петренко снял вам -4xp";;
 							money = 0;;
 							mymoney = 0;;
-							AnchorX = 74;
-							AnchorY = 10;;
+							PoliceX = 74;
+							PoliceY = 10;;
 							PlayerX = 28;
 							PlayerY = 18;;
 							closepage(11);
@@ -1101,7 +1101,7 @@ namespace game
 						// The loop repeats only while the player stands on the salary target.
 						// After changefin moves the target, the next pass normally breaks back to
 						// reading a key.
-						if(!(PlayerX == FixedX && PlayerY == FixedY))
+						if(!(PlayerX == DollarX && PlayerY == DollarY))
 						{
 							break;
 						}

@@ -39,19 +39,19 @@ namespace game
 			LevelPoints=save.lvls;
 			PlayerX=save.pxs;
 			PlayerY=save.pys;
-			AnchorX=save.lxs;
-			AnchorY=save.lys;
-			TargetX=save.vxs;
-			TargetY=save.vys;
-			FixedX=save.fxs;
-			FixedY=save.fys;
+			PoliceX=save.lxs;
+			PoliceY=save.lys;
+			VillagerX=save.vxs;
+			VillagerY=save.vys;
+			DollarX=save.fxs;
+			DollarY=save.fys;
 			level=save.levels;
 			lvl10=save.lvl10s;
 			lvl4=save.lvl4s;
 			lvl2=save.lvl2s;
 			cheatpan=save.cheatpans;
 			commander=save.commanders;
-			them=save.thems;
+			theme=save.thems;
 			PABCSystem.PABCSystem.CloseFile(savefile.NullBasedArray[n-1]);
 		}
 		public static void savegame(int n)
@@ -75,19 +75,19 @@ namespace game
 			save.lvls=LevelPoints;
 			save.pxs=PlayerX;
 			save.pys=PlayerY;
-			save.lxs=AnchorX;
-			save.lys=AnchorY;
-			save.vxs=TargetX;
-			save.vys=TargetY;
-			save.fxs=FixedX;
-			save.fys=FixedY;
+			save.lxs=PoliceX;
+			save.lys=PoliceY;
+			save.vxs=VillagerX;
+			save.vys=VillagerY;
+			save.fxs=DollarX;
+			save.fys=DollarY;
 			save.levels=level;
 			save.lvl10s=lvl10;
 			save.lvl4s=lvl4;
 			save.lvl2s=lvl2;
 			save.cheatpans=cheatpan;
 			save.commanders=commander;
-			save.thems=them;
+			save.thems=theme;
 			PABCSystem.PABCSystem.Write((PABCSystem.AbstractBinaryFile)(PABCSystem.TypedFile)savefile.NullBasedArray[n-1],save);
 			PABCSystem.PABCSystem.CloseFile(savefile.NullBasedArray[n-1]);
 		}
@@ -112,9 +112,9 @@ namespace game
 				CRT.CRT.GotoXY(2,2);
 				PABCSystem.PABCSystem.Write("player: X:",PlayerX," Y:",PlayerY);
 				CRT.CRT.GotoXY(2,3);
-				PABCSystem.PABCSystem.Write("police X:",AnchorX," Y:",AnchorY);
+				PABCSystem.PABCSystem.Write("police X:",PoliceX," Y:",PoliceY);
 				CRT.CRT.GotoXY(2,4);
-				PABCSystem.PABCSystem.Write("dollar X:",FixedX," Y:",FixedY);
+				PABCSystem.PABCSystem.Write("dollar X:",DollarX," Y:",DollarY);
 			}
 		}
 		public static int location()

@@ -13,10 +13,10 @@ namespace game
 		public static char player = '☺';
 		public static char finish = '*';
 		/// <summary>
-		/// Player, police (Anchor) and dollar (Fixed) positions start at 1,1 and are all stored in
+		/// Player, police and dollar positions start at 1,1 and are all stored in
 		/// each save.
 		/// </summary>
-		public static int PlayerX = 1, FixedX = 1, AnchorX = 1, PlayerY = 1, FixedY = 1, AnchorY = 1;
+		public static int PlayerX = 1, DollarX = 1, PoliceX = 1, PlayerY = 1, DollarY = 1, PoliceY = 1;
 		public static char police = '☻';
 		public static char villager = '☺';
 		public static int step = 0, steplake = 0, stepdollar = 0, stepvill = 0, stepvill2 = 0;
@@ -28,19 +28,19 @@ namespace game
 		/// <summary>
 		/// Stored in saves alongside the player and police positions.
 		/// </summary>
-		public static int TargetX, TargetY; 
+		public static int VillagerX, VillagerY; 
 		public static int Health = 100;
 		public static char sm = '◄';
 		public static char proc = '♀';
-		public static int Heading = 0;
+		public static int VillagerObstacle = 0;
 		public static bool preview = true;
 		public static int ProcX = 3, ProcY = 3;
 		public static bool lvl2 = false, lvl4 = false, lvl10 = false, cheat = false, msg1 = false;
 		/// <summary>
-		/// Only some of these fields, such as sfood, gfood, sklad, mymoney and them, are written to
+		/// Only some of these fields, such as sfood, gfood, sklad, mymoney and theme, are written to
 		/// saves; the rest reset on each run.
 		/// </summary>
-		public static int sfood, gfood, prod, buyprod, LevelPoints = 1, mymoney, sklad = 0, ExitState = 11, them = 0;
+		public static int sfood, gfood, prod, buyprod, LevelPoints = 1, mymoney, sklad = 0, ExitState = 11, theme = 0;
 		public static int pincod = 0;
 		public static bool cheatpan = false, commander = false, coord = false, policeturn = true, villturn = true, procturn = true, chmon = false;
 		/// <summary>

@@ -13,7 +13,7 @@ namespace game
 		/// <summary>
 		/// Gives the record its start state: no date, every number zero and every flag false.
 		/// </summary>
-		public void an()
+		public void Init()
 		{
 			this = new Tsaves();
 			dates = "";
