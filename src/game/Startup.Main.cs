@@ -11,7 +11,7 @@ if (!IsInitialized) {
 // entries are therefore added only once.
 IsInitialized = true;
 PABCSystem.PABCSystem.IsConsoleApplication = true;
-PABCSystem.PABCSystem.__CONFIG__.Add("locale", (object)"ru");PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", (object)"ru-RU");PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();__RunMode_implementation______.__RunMode_implementation______.__InitModule__();CRT_implementation______.CRT_implementation______.__InitModule__();
+PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();__RunMode_implementation______.__RunMode_implementation______.__InitModule__();CRT_implementation______.CRT_implementation______.__InitModule__();
 }
 }
 
@@ -54,10 +54,10 @@ void writeln();
 public sealed partial class SaveSlotCollection : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<PABCSystem.TypedFile> {
 public PABCSystem.TypedFile[] NullBasedArray;
 public SaveSlotCollection() {NullBasedArray = new PABCSystem.TypedFile[4];{
-int i = (int)(0);
+int i = 0;
 while (i<4)
 {
-this.NullBasedArray[i] = (TypedFile)(new PABCSystem.TypedFile(typeof(Tsaves)));
+this.NullBasedArray[i] = new PABCSystem.TypedFile(typeof(Tsaves));
 i += 1;
 }
 }
@@ -65,38 +65,36 @@ i += 1;
 public SaveSlotCollection Clone() {
 // This is a shallow copy. The copy's four freshly built files are overwritten with the same
 // references, so original == clone is true.
-var copy = new SaveSlotCollection();System.Array.Copy((System.Array)(this.NullBasedArray), (System.Array)(copy.NullBasedArray), 4);return copy;
+var copy = new SaveSlotCollection();System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, 4);return copy;
 }
 [System.Runtime.CompilerServices.IndexerName("index")]
-internal PABCSystem.TypedFile this[int index]{get{return (TypedFile)(this.NullBasedArray[index - 1]);}set{this.NullBasedArray[index - 1] = value;}}
+internal PABCSystem.TypedFile this[int index]{get{return this.NullBasedArray[index - 1];}set{this.NullBasedArray[index - 1] = value;}}
 public System.Collections.IEnumerator GetEnumerator() {
-return ((System.Collections.IEnumerable)((NullBasedArray))).GetEnumerator();
+return NullBasedArray.GetEnumerator();
 }
 System.Collections.Generic.IEnumerator<TypedFile> System.Collections.Generic.IEnumerable<TypedFile>.GetEnumerator() {
-return ((System.Collections.Generic.IEnumerable<TypedFile>)((NullBasedArray))).GetEnumerator();
+return ((System.Collections.Generic.IEnumerable<TypedFile>)NullBasedArray).GetEnumerator();
 }
 /// <summary>
 /// Slots are compared by reference, not by file contents. A null operand throws instead of
 /// comparing.
 /// </summary>
 public static bool operator ==(SaveSlotCollection a, SaveSlotCollection b) {
-int i = (int)(0);
+int i = 0;
 while (i<4)
 {
-if (!((object)a.NullBasedArray[i] == (object)b.NullBasedArray[i]))return false;
+if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))return false;
 i += 1;
 }
 return true;
 }public static bool operator !=(SaveSlotCollection a, SaveSlotCollection b) {
-int i = (int)(0);
+int i = 0;
 while (i<4)
 {
-if (!((object)a.NullBasedArray[i] == (object)b.NullBasedArray[i]))return true;
+if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))return true;
 i += 1;
 }
 return false;
 }
 }
 }
-
-#pragma warning restore 162, 219, 414

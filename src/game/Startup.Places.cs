@@ -174,14 +174,12 @@ namespace game {
 				if(buyprod >= 0)
 				{
 					GotoXY(7, 16);
-					BuyReceipt = new object[5]{"На кассе: ", (object)buyprod, " продуктов (", (object)(buyprod * 500),"$)"};
-					Write(BuyReceipt);
+					Write("На кассе: ", buyprod, " продуктов (", buyprod * 500, "$)");
 				}
 				else
 				{
 					GotoXY(7, 16);
-					SellReceipt = new object[5]{"На продажу: ", (object)(buyprod * -1), " продуктов (", (object)(-buyprod * 450),"$)"};
-					Write(SellReceipt);
+					Write("На продажу: ", buyprod * -1, " продуктов (", -buyprod * 450, "$)");
 				}
 				
 				GotoXY(7, 18);

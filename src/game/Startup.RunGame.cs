@@ -11,36 +11,34 @@ namespace game
 		/// </summary>
 		public static void RunGame()
 		{
-			// Holds the constant true and is used in the "== yes" comparisons below.
-			var yes = true;
 			CRT.CRT.HideCursor();
-			commander = false;;
-			coord = false;;
-			cheat = false;;
-			policeturn = true;;
-			villturn = true;;
-			procturn = true;;
-			cheatpan = false;;
-			chmon = false;;
-			preview = false;;
-			theme = 1;;
+			commander = false;
+			coord = false;
+			cheat = false;
+			policeturn = true;
+			villturn = true;
+			procturn = true;
+			cheatpan = false;
+			chmon = false;
+			preview = false;
+			theme = 1;
 			CRT.CRT.TextBackground(CRT.CRT.Green);
 			// The same nine digits are checked key by key in the play loop and shown to the player
 			// in the level 4 intro.
-			pincod = 713091656;;
+			pincod = 713091656;
 			// The four save slots map to files 0..3 of savefile. The menus number them 1..4, as
 			// savedgame(n) and loadgame(n).
 			AssignFile(savefile.NullBasedArray[0], "sf01.svng");
 			AssignFile(savefile.NullBasedArray[1], "sf02.svng");
 			AssignFile(savefile.NullBasedArray[2], "sf03.svng");
 			AssignFile(savefile.NullBasedArray[3], "sf04.svng");
-			punktmenu = 1;;
+			punktmenu = 1;
 			
 			while (true)
 			{
 				// ExitState is reset each time the menu is entered, so a 1 left from the last game
 				// does not immediately throw the next game back to the menu.
-				ExitState = 0;;
+				ExitState = 0;
 				var screen = 0;
 				while (screen == 0)
 				{
@@ -201,7 +199,7 @@ namespace game
 						// Each slot is drawn first in normal colours. The switch below then
 						// redraws only the selected slot in white, or in light grey when it is
 						// empty.
-						if(savedgame(1) == yes)
+						if(savedgame(1))
 						{
 							CRT.CRT.TextColor(CRT.CRT.Black);
 							CRT.CRT.GotoXY(34, 10);
@@ -213,7 +211,7 @@ namespace game
 							CRT.CRT.GotoXY(36, 10);
 							Write("(пусто)");
 						}
-						if(savedgame(2) == yes)
+						if(savedgame(2))
 						{
 							CRT.CRT.TextColor(CRT.CRT.Black);
 							CRT.CRT.GotoXY(34, 12);
@@ -225,7 +223,7 @@ namespace game
 							CRT.CRT.GotoXY(36, 12);
 							Write("(пусто)");
 						}
-						if(savedgame(3) == yes)
+						if(savedgame(3))
 						{
 							CRT.CRT.TextColor(CRT.CRT.Black);
 							CRT.CRT.GotoXY(34, 14);
@@ -237,7 +235,7 @@ namespace game
 							CRT.CRT.GotoXY(36, 14);
 							Write("(пусто)");
 						}
-						if(savedgame(4) == yes)
+						if(savedgame(4))
 						{
 							CRT.CRT.TextColor(CRT.CRT.Black);
 							CRT.CRT.GotoXY(34, 16);
@@ -256,7 +254,7 @@ namespace game
 						{
 							case 1:
 							{
-								if(savedgame(1) == yes)
+								if(savedgame(1))
 								{
 									CRT.CRT.TextColor(CRT.CRT.White);
 									CRT.CRT.GotoXY(34, 10);
@@ -272,7 +270,7 @@ namespace game
 							
 							case 2:
 							{
-								if(savedgame(2) == yes)
+								if(savedgame(2))
 								{
 									CRT.CRT.TextColor(CRT.CRT.White);
 									CRT.CRT.GotoXY(34, 12);
@@ -288,7 +286,7 @@ namespace game
 							
 							case 3:
 							{
-								if(savedgame(3) == yes)
+								if(savedgame(3))
 								{
 									CRT.CRT.TextColor(CRT.CRT.White);
 									CRT.CRT.GotoXY(34, 14);
@@ -304,7 +302,7 @@ namespace game
 							
 							case 4:
 							{
-								if(savedgame(4) == yes)
+								if(savedgame(4))
 								{
 									CRT.CRT.TextColor(CRT.CRT.White);
 									CRT.CRT.GotoXY(34, 16);
@@ -336,7 +334,7 @@ namespace game
 									{
 										// Choosing an empty slot does nothing and the list stays
 										// open.
-										if(savedgame(1) == yes)
+										if(savedgame(1))
 										{
 											loadgame(1);
 											preview = true;
@@ -347,7 +345,7 @@ namespace game
 									
 									case 2:
 									{
-										if(savedgame(2) == yes)
+										if(savedgame(2))
 										{
 											loadgame(2);
 											preview = true;
@@ -358,7 +356,7 @@ namespace game
 									
 									case 3:
 									{
-										if(savedgame(3) == yes)
+										if(savedgame(3))
 										{
 											loadgame(3);
 											preview = true;
@@ -369,7 +367,7 @@ namespace game
 									
 									case 4:
 									{
-										if(savedgame(4) == yes)
+										if(savedgame(4))
 										{
 											loadgame(4);
 											preview = true;
@@ -573,7 +571,7 @@ namespace game
 						CRT.CRT.TextColor(CRT.CRT.Blue);
 						Write(commander, "    ");
 						CRT.CRT.TextColor(CRT.CRT.Black);
-						if(commander == yes) Write("(/help для помощи)");
+						if(commander) Write("(/help для помощи)");
 						CRT.CRT.GotoXY(6, 14);
 						Write("Выбрать цветовую тему:    ");
 						CRT.CRT.TextColor(CRT.CRT.Blue);
@@ -637,11 +635,11 @@ namespace game
 									{
 										if(!commander)
 										{
-											commander = true;;
+											commander = true;
 										}
 										else
 										{
-											commander = false;;
+											commander = false;
 										}
 										break;}
 									
@@ -652,11 +650,11 @@ namespace game
 										// a loaded game also uses the current theme.
 										if(theme == 3)
 										{
-											theme = 1;;
+											theme = 1;
 										}
 										else
 										{
-											theme++;;
+											theme++;
 										}
 										switch (theme)
 										{
@@ -749,48 +747,48 @@ namespace game
 						CRT.CRT.GotoXY(5, 22);
 						Write("Время: 13:00");
 						CRT.CRT.Delay(2000);
-						preview = true;;
+						preview = true;
 					}
 					CRT.CRT.ClrScr();
-					steplake = 0;;
-					PlayerX = 28;;
-					PlayerY = 18;;
-					money = 0;;
-					mymoney = 5000;;
-					Health = 10;;
-					level = 1;;
+					steplake = 0;
+					PlayerX = 28;
+					PlayerY = 18;
+					money = 0;
+					mymoney = 5000;
+					Health = 10;
+					level = 1;
 					// preview is cleared straight after the intro, so the next new game in this
 					// session shows the city and time screen again.
-					preview = false;;
-					gfood = 0;;
-					sfood = 1;;
-					prod = 5983;;
-					chat = "";;
-					step = 0;;
-					PoliceX = 74;;
-					PoliceY = 10;;
+					preview = false;
+					gfood = 0;
+					sfood = 1;
+					prod = 5983;
+					chat = "";
+					step = 0;
+					PoliceX = 74;
+					PoliceY = 10;
 					changefin();
-					stepdollar = 0;;
-					stepvill = 0;;
-					VillagerX = 2;;
-					VillagerY = 10;;
-					stepproc = 0;;
-					stepproccolor = 0;;
+					stepdollar = 0;
+					stepvill = 0;
+					VillagerX = 2;
+					VillagerY = 10;
+					stepproc = 0;
+					stepproccolor = 0;
 					changeproc();
-					lvl2 = true;;
-					lvl4 = true;;
-					lvl10 = true;;
-					msg1 = false;;
+					lvl2 = true;
+					lvl4 = true;
+					lvl10 = true;
+					msg1 = false;
 					graph();
 				}
 				// The glyphs are set on every entry into play, including after a load, because the
 				// drawing calls below depend on them.
-				villager = '♀';;
-				finish = '$';;
-				player = '☺';;
-				proc = '%';;
-				police = '☻';;
-				health = '♥';;
+				villager = '♀';
+				finish = '$';
+				player = '☺';
+				proc = '%';
+				police = '☻';
+				health = '♥';
 				switch (theme)
 				{
 					case 1:
@@ -924,15 +922,15 @@ namespace game
 							// The panel can be turned on only while command input is enabled.
 							// Entering the code in any other state, including when commands are
 							// off, always turns it off.
-							if(!(cheatpan) && commander == yes)
+							if(!(cheatpan) && commander)
 							{
-								chat = "Cheatpanel turn on :)";;
-								cheatpan = true;;
+								chat = "Cheatpanel turn on :)";
+								cheatpan = true;
 							}
 							else
 							{
-								chat = "Cheatpanel turn off :(";;
-								cheatpan = false;;
+								chat = "Cheatpanel turn off :(";
+								cheatpan = false;
 							}
 						}
 						CRT.CRT.ClrScr();
@@ -980,34 +978,34 @@ namespace game
 						// new game starts.
 						if(money < 0 && !(msg1))
 						{
-							msg1 = true;;
-							chat = "У вас задолжность в банке!";;
+							msg1 = true;
+							chat = "У вас задолжность в банке!";
 						}
 						// A villager hit costs 2 health and sends that villager back to 74,10, the
 						// police start point.
-						if((PlayerX == VillagerX && PlayerY == VillagerY && level >= 2 && villturn == yes))
+						if((PlayerX == VillagerX && PlayerY == VillagerY && level >= 2 && villturn))
 						{
-							chat = "Вас ранил житель (-2xp)";;
+							chat = "Вас ранил житель (-2xp)";
 							Health -= 2;
-							VillagerX = 74;;
-							VillagerY = 10;;
+							VillagerX = 74;
+							VillagerY = 10;
 						}
 						// A tax costs 1 health and between 0 and 999 money, which can push money
 						// below zero. It then moves to a new spot.
-						if((PlayerX == ProcX && PlayerY == ProcY && level >= 4 && procturn == yes))
+						if((PlayerX == ProcX && PlayerY == ProcY && level >= 4 && procturn))
 						{
 							Health--;
 							changeproc();
 							money -= random(1000);
-							chat = "Вы заплатили налоги!";;
+							chat = "Вы заплатили налоги!";
 						}
 						// After ten steps the tax moves even if it was not touched.
 						if(!(stepproc < 10))
 						{
 							changeproc();
-							stepproc = 0;;
+							stepproc = 0;
 						}
-						if(level >= 2 && lvl2 == yes)
+						if(level >= 2 && lvl2)
 						{
 							gamewindow(7, 17);
 							CRT.CRT.GotoXY(5, 11);
@@ -1023,7 +1021,7 @@ namespace game
 							lvl2 = false;
 							closepage(8);
 						}
-						if(level >= 4 && lvl4 == yes)
+						if(level >= 4 && lvl4)
 						{
 							gamewindow(7, 22);
 							CRT.CRT.GotoXY(5, 11);
@@ -1051,7 +1049,7 @@ namespace game
 							lvl4 = false;
 							closepage(8);
 						}
-						if(level >= 10 && lvl10 == yes)
+						if(level >= 10 && lvl10)
 						{
 							gamewindow(7, 17);
 							CRT.CRT.GotoXY(5, 11);
@@ -1065,7 +1063,7 @@ namespace game
 						}
 						// Being caught clears both money counters, costs 4 health, and puts the
 						// player and the police back at their start points.
-						if((PlayerX == PoliceX && PlayerY == PoliceY && policeturn == yes))
+						if((PlayerX == PoliceX && PlayerY == PoliceY && policeturn))
 						{
 							gamewindow(10, 16);
 							money = 0;
@@ -1076,13 +1074,13 @@ namespace game
 							CRT.CRT.GotoXY(20, 14);
 							writeln("Вас нашла полиция и люстрировала все ваше имущество.");
 							Health -= 4;
-							chat = "Петренко снял вам -4xp";;
-							money = 0;;
-							mymoney = 0;;
+							chat = "Петренко снял вам -4xp";
+							money = 0;
+							mymoney = 0;
 							PoliceX = 74;
-							PoliceY = 10;;
+							PoliceY = 10;
 							PlayerX = 28;
-							PlayerY = 18;;
+							PlayerY = 18;
 							closepage(11);
 						}
 						// Reaching zero health ends the game and returns to the main menu. Nothing

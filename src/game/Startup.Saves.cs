@@ -12,21 +12,20 @@ namespace game
 	{
 		public static bool savedgame(int n)
 		{
-			bool z=true;
 			// Slots are numbered from 1 while the file array is zero-based, so slot n maps to
 			// element n-1; n of 0 or beyond the array fails.
 			PABCSystem.PABCSystem.Reset(savefile.NullBasedArray[n-1]);
-			save=(Tsaves)PABCSystem.PABCSystem.TypedFileRead((PABCSystem.TypedFile)savefile.NullBasedArray[n-1]);
+			save=(Tsaves)PABCSystem.PABCSystem.TypedFileRead(savefile.NullBasedArray[n-1]);
 			// A slot counts as used only when its record was written by savegame, which always
 			// sets saving to true before writing.
-			bool Result=(save.saving==z ? true : false);
+			bool Result=save.saving;
 			PABCSystem.PABCSystem.CloseFile(savefile.NullBasedArray[n-1]);
 			return Result;
 		}
 		public static void loadgame(int n)
 		{
 			PABCSystem.PABCSystem.Reset(savefile.NullBasedArray[n-1]);
-			save=(Tsaves)PABCSystem.PABCSystem.TypedFileRead((PABCSystem.TypedFile)savefile.NullBasedArray[n-1]);
+			save=(Tsaves)PABCSystem.PABCSystem.TypedFileRead(savefile.NullBasedArray[n-1]);
 			// The in-memory record is marked as saved, so a later savegame from this state keeps
 			// the slot flagged as used.
 			save.saving=true;
@@ -88,7 +87,7 @@ namespace game
 			save.cheatpans=cheatpan;
 			save.commanders=commander;
 			save.thems=theme;
-			PABCSystem.PABCSystem.Write((PABCSystem.AbstractBinaryFile)(PABCSystem.TypedFile)savefile.NullBasedArray[n-1],save);
+			PABCSystem.PABCSystem.Write(savefile.NullBasedArray[n-1],save);
 			PABCSystem.PABCSystem.CloseFile(savefile.NullBasedArray[n-1]);
 		}
 		public static string datesave(int n)
@@ -96,18 +95,17 @@ namespace game
 			string Result="";
 			PABCSystem.PABCSystem.Reset(savefile.NullBasedArray[n-1]);
 			// Reading the date replaces the whole shared save record, not just the date.
-			save=(Tsaves)PABCSystem.PABCSystem.TypedFileRead((PABCSystem.TypedFile)savefile.NullBasedArray[n-1]);
+			save=(Tsaves)PABCSystem.PABCSystem.TypedFileRead(savefile.NullBasedArray[n-1]);
 			Result=save.dates;
 			PABCSystem.PABCSystem.CloseFile(savefile.NullBasedArray[n-1]);
 			return Result;
 		}
 		public static void coordin()
 		{
-			bool z=true;
 			CRT.CRT.TextColor(8);
 			// Debug output appears only while coord is on; the text colour is changed even when it
 			// is off.
-			if (coord==z) 
+			if (coord) 
 			{
 				CRT.CRT.GotoXY(2,2);
 				PABCSystem.PABCSystem.Write("player: X:",PlayerX," Y:",PlayerY);

@@ -360,10 +360,6 @@ namespace game {
         
         public static object[] PoliceZoneSet42;
         
-        public static object[] BuyReceipt;
-        
-        public static object[] SellReceipt;
-        
         private static object Range(int low, int high) {
             return PABCSystem.PABCSystem.CreateDiapason(low, high);
         }
