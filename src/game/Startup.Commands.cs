@@ -14,7 +14,7 @@ namespace game
 		{
 			if (commander)
 			{
-				panelline(51, 22, 15, "/", 29);
+				panelline(51, 22, White, "/", 29);
 				GotoXY(52, 22);
 				var command = ReadlnString().Trim();
 				switch (command)
@@ -45,7 +45,7 @@ namespace game
 			var commands = new[] { "help - список команд", "save - сохранить игру", "menu - выйти в меню", "quit - выйти из игры" };
 			var cheats = new[] { "coord - координаты", "police - полиция", "vill - жители", "tax - налоги" };
 			gamewindow(7, 17);
-			TextColor(0);
+			TextColor(Black);
 			GotoXY(5, 10);
 			Write("Команды (вводятся после \"/\"):");
 			for (int k = 0; k < 4; k++)

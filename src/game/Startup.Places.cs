@@ -14,7 +14,7 @@ namespace game {
 			while (true)
 			{
 				gamewindow(4, 22);
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(5, 6);
 				Write("Вы зашли к себе домой. Выберите действие:");
 				GotoXY(7, 8);
@@ -26,22 +26,22 @@ namespace game {
 				GotoXY(7, 12);
 				Write("Приготовить 1 еденицу еды (-1000$ за газ/електричество)");
 				
-				TextColor(8);
+				TextColor(DarkGray);
 				
 				GotoXY(5, 14);
 				Write("Состояние холодильника:");
 				
 				GotoXY(7, 16);
-				Write("Сырая еда: ");TextColor(8);Write(sfood);
+				Write("Сырая еда: ");TextColor(DarkGray);Write(sfood);
 				
-				TextColor(8);
+				TextColor(DarkGray);
 				GotoXY(7, 18);
-				Write("Приготовленная еда: ");TextColor(8);Write(gfood);
-				TextColor(7);
+				Write("Приготовленная еда: ");TextColor(DarkGray);Write(gfood);
+				TextColor(LightGray);
 				GotoXY(37, 20);
 				Write("Выйти");
 				
-				TextColor(15);
+				TextColor(White);
 				
 				switch (menup)//стрелка
 				{
@@ -80,7 +80,7 @@ namespace game {
 									}
 									else
 									{
-										TextColor(4);
+										TextColor(Red);
 										GotoXY(29, 14);
 										Write("(вам не хочется есть)");
 										Delay(500);
@@ -89,7 +89,7 @@ namespace game {
 								else
 								{
 									GotoXY(29, 14);
-									TextColor(4);
+									TextColor(Red);
 									Write("(недостаточно еды)");
 									Delay(500);
 								}
@@ -107,7 +107,7 @@ namespace game {
 								else
 								{
 									GotoXY(29, 14);
-									TextColor(4);
+									TextColor(Red);
 									Write("(недостаточно еды)");
 									Delay(500);
 								}
@@ -138,7 +138,7 @@ namespace game {
 			PlayerX = 28;
 			PlayerY = 18;
 			GotoXY(PlayerX, PlayerY);
-			TextColor(15);
+			TextColor(White);
 			Write(player);
 		}
 		static public void location04()//продуктовый магазин
@@ -150,7 +150,7 @@ namespace game {
 			while (true)
 			{
 				gamewindow(4, 23);
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(5, 6);
 				Write("Вы зашли в продуктовый магазин. Выберите действие:");
 				GotoXY(7, 10);
@@ -163,13 +163,13 @@ namespace game {
 				GotoXY(53, 11);
 				Write("╙──────╜");
 				GotoXY(7, 12);
-				TextColor(8);
+				TextColor(DarkGray);
 				Write("(для продажи, поставьте \"-\" перед кол-вом)");
 				
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(7, 14);
 				Write("Оплатить");
-				TextColor(8);
+				TextColor(DarkGray);
 				
 				if(buyprod >= 0)
 				{
@@ -183,15 +183,15 @@ namespace game {
 				}
 				
 				GotoXY(7, 18);
-				TextColor(8);
+				TextColor(DarkGray);
 				Write("Состояние склада: ");
 				Write(prod," продуктов");
 				
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(37, 21);
 				Write("Выйти");
 				
-				TextColor(15);
+				TextColor(White);
 				
 				// Row 1 reads its own key here. 'd' opens quantity entry, while 's' and 'w' move
 				// the arrow and restart the loop so the screen is redrawn. Any other key falls
@@ -204,11 +204,11 @@ namespace game {
 						{	
 							case 'd': //d
 								GotoXY(55, 10);
-								TextColor(7);
+								TextColor(LightGray);
 								// Reads straight into buyprod, so typing a leading "-" switches
 								// the receipt to sale mode on the next redraw.
 								Read(ref buyprod);
-								TextColor(15);
+								TextColor(White);
 								GotoXY(5, 10);
 								break;
 							case 's': 
@@ -237,7 +237,7 @@ namespace game {
 								if (buyprod == 0)
 								{
 									GotoXY(17, 14);
-									TextColor(4);
+									TextColor(Red);
 									Write("(вы ничего не выбрали)");
 									Delay(500);
 								}
@@ -251,26 +251,26 @@ namespace game {
 												Write(" ");
 											}
 									
-									TextColor(7);
+									TextColor(LightGray);
 									GotoXY(25, 5);
 									Write("Товарный чек:");
 									
-									TextColor(7);
+									TextColor(LightGray);
 									GotoXY(26, 7);
-									Write("Продукты : ");TextColor(1);Write(buyprod);TextColor(7);Write(" штук.");
-									TextColor(7);
+									Write("Продукты : ");TextColor(Blue);Write(buyprod);TextColor(LightGray);Write(" штук.");
+									TextColor(LightGray);
 									GotoXY(26, 9);
 									Write("Цена за 1 продукт: ");
 									TextColor(10);
 									
 									GotoXY(26, 11);
 									Write("500$");
-									TextColor(7);
+									TextColor(LightGray);
 											
-									TextColor(0);
+									TextColor(Black);
 									GotoXY(25, 13);
 									Write("=====================");
-									TextColor(7);
+									TextColor(LightGray);
 									
 									GotoXY(25, 15);
 									Write("Итоговая цена: ");
@@ -281,23 +281,23 @@ namespace game {
 									// more than the cash in hand (mymoney).
 									if(buyprod * 500 > mymoney)
 									{
-										TextColor(7);
+										TextColor(LightGray);
 										GotoXY(25, 17);
 										Write("Оплатил: ");
 										TextColor(10);
 										Write("Central Bank");
 										
-										TextColor(8);
+										TextColor(DarkGray);
 										GotoXY(28, 18);
 										Write("Ознакомьтесь с");
 										GotoXY(27, 19);
 										Write("правилами банка!");
 									}
 									
-									TextColor(4);
+									TextColor(Red);
 									GotoXY(25, 20);
 									Write("Положить чек в карман");
-									TextColor(4);
+									TextColor(Red);
 									GotoXY(27, 21);
 									Write(" (Нажмите Enter)");
 									
@@ -350,36 +350,36 @@ namespace game {
 												Write(" ");
 											}
 									
-									TextColor(7);
+									TextColor(LightGray);
 									GotoXY(25, 5);
 									Write("Продажа товаров:");
 									
-									TextColor(7);
+									TextColor(LightGray);
 									GotoXY(26, 7);
-									Write("Продукты : ");TextColor(1);Write(buyprod * -1);TextColor(7);Write(" штук.");
-									TextColor(7);
+									Write("Продукты : ");TextColor(Blue);Write(buyprod * -1);TextColor(LightGray);Write(" штук.");
+									TextColor(LightGray);
 									GotoXY(26, 9);
 									Write("Цена за 1 продукт: ");
 									TextColor(10);
 									
 									GotoXY(26, 11);
 									Write("450$");
-									TextColor(7);
+									TextColor(LightGray);
 											
-									TextColor(0);
+									TextColor(Black);
 									GotoXY(25, 13);
 									Write("=====================");
-									TextColor(7);
+									TextColor(LightGray);
 									
 									GotoXY(25, 15);
 									Write("Вы получаете: ");
 									TextColor(10);
 									Write((buyprod * -1 * 450), '$');
 									
-									TextColor(4);
+									TextColor(Red);
 									GotoXY(25, 20);
 									Write("Положить чек в карман");
-									TextColor(4);
+									TextColor(Red);
 									GotoXY(27, 21);
 									Write(" (Нажмите Enter)");
 									
@@ -438,7 +438,7 @@ namespace game {
 			PlayerX = 12;
 			PlayerY = 15;
 			GotoXY(PlayerX, PlayerY);
-			TextColor(15);
+			TextColor(White);
 			Write(player);
 		}
 		/// <summary>
@@ -452,7 +452,7 @@ namespace game {
 			while (true)
 			{
 				gamewindow(4, 22);
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(5, 6);
 				Write("Вы зашли на склад вокзала. Выберите действие:");
 				GotoXY(7, 10);
@@ -464,20 +464,20 @@ namespace game {
 				GotoXY(53, 11);
 				Write("╙──────╜");
 				GotoXY(7, 12);
-				TextColor(8);
+				TextColor(DarkGray);
 				Write("(чтобы забрать со склада, поставьте \"-\" перед кол-вом)");
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(7, 14);
 				Write("Подтвердить");
-				TextColor(8);
+				TextColor(DarkGray);
 				GotoXY(7, 16);
 				Write("Сырая еда: ", sfood);
 				GotoXY(7, 18);
 				Write("На складе: ", sklad);
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(37, 20);
 				Write("Выйти");
-				TextColor(15);
+				TextColor(White);
 				// As in the shop, row 1 reads its own key: 'd' opens the amount entry.
 				switch (menup)//стрелка
 				{
@@ -487,11 +487,11 @@ namespace game {
 						{
 							case 'd':
 								GotoXY(55, 10);
-								TextColor(7);
+								TextColor(LightGray);
 								Write("     ");
 								GotoXY(55, 10);
 								Read(ref amount);
-								TextColor(15);
+								TextColor(White);
 								break;
 							case 's': menup = 2; continue;
 							case 'w': menup = 3; continue;
@@ -508,7 +508,7 @@ namespace game {
 						if (menup == 3) goto location2;
 						if (menup == 2)
 						{
-							TextColor(4);
+							TextColor(Red);
 							GotoXY(20, 14);
 							if (amount == 0)
 								Write("(вы ничего не выбрали)");
@@ -553,7 +553,7 @@ namespace game {
 			while(true)
 			{
 				gamewindow(3, 22);
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(5, 5);
 				Write("Вы зашли в Центральный Банк. Выберите действие:");
 				GotoXY(7, 8);
@@ -567,7 +567,7 @@ namespace game {
 				
 				GotoXY(7,14);
 				Write("Условия выплаты кредита");
-				TextColor(8);
+				TextColor(DarkGray);
 				GotoXY(7, 16);
 				Write("Счет в банке: ");
 				// A negative balance is shown as 0$ here and as debt on the next line. For
@@ -575,16 +575,16 @@ namespace game {
 				if (money >= 0) Write(money,'$'); else Write("0$");
 				
 
-				TextColor(7);
-				TextColor(8);
+				TextColor(LightGray);
+				TextColor(DarkGray);
 				GotoXY(7, 18);
 				Write("Задолжность банку: ");
 				if (money < 0) Write((money*-1),'$'); else Write("0$");
-				TextColor(7);
+				TextColor(LightGray);
 				GotoXY(37, 20);
 				Write("Выйти");
 				
-				TextColor(15);
+				TextColor(White);
 				
 				switch (menup)//стрелка
 				{
@@ -606,14 +606,14 @@ namespace game {
 								// entry box only opens when money is positive.
 								if(money < 0)
 								{
-									TextColor(4);
+									TextColor(Red);
 									GotoXY(29, 8);
 									Write("(у вас имеется задолжность)");
 									Delay(500);
 								}
 								else if(money == 0)
 								{
-									TextColor(4);
+									TextColor(Red);
 									GotoXY(29, 8);
 									Write("(на вашем счету 0$)");
 									Delay(500);
@@ -664,7 +664,7 @@ namespace game {
 												}
 											GotoXY(22, 13);
 											Write("    Операция успешно выполнена!");
-											TextColor(4);
+											TextColor(Red);
 											GotoXY(22, 15);
 											Write("    (Нажмите Enter для выхода)");
 											if(ReadKey() == 13)
@@ -683,7 +683,7 @@ namespace game {
 									if(mymoney == 0)
 									{
 										GotoXY(24, 10);
-										TextColor(4);
+										TextColor(Red);
 										Write("(У вас недостаточно денег наличными)");
 										Delay(500);
 									}
@@ -725,7 +725,7 @@ namespace game {
 											}
 										GotoXY(22, 13);
 										Write("    Деньги успешно внесены на счет!");
-										TextColor(4);
+										TextColor(Red);
 										GotoXY(22, 15);
 										Write("      (Нажмите Enter для выхода)");
 										if(ReadKey() == 13)
@@ -781,7 +781,7 @@ namespace game {
 												}
 											GotoXY(22, 13);
 											Write("     Платеж успешно выполнен");
-											TextColor(4);
+											TextColor(Red);
 											GotoXY(22, 15);
 											Write("    (Нажмите Enter для выхода)");
 											if(ReadKey() == 13)
@@ -793,7 +793,7 @@ namespace game {
 									// message below.
 									continue;
 								}
-								TextColor(7);
+								TextColor(LightGray);
 								GotoXY(29, 12);
 								Write("(у вас нет задолжностей)");
 								Delay(500);
@@ -802,7 +802,7 @@ namespace game {
 							// menu over it.
 							case 4: 
 								gamewindow(3, 22);
-								TextColor(7);
+								TextColor(LightGray);
 								GotoXY(5, 5);
 								Write("    Вас обеспечивает банк. В случае если у вас недостаточно денег на");
 								GotoXY(5, 7);
@@ -811,27 +811,27 @@ namespace game {
 								Write("мы можем предоставить - "); 
 								TextColor(10);
 								Write("900 000 $");
-								TextColor(7);
+								TextColor(LightGray);
 								GotoXY(5, 11);
 								Write("    Условия использования наших услуг:");
 								GotoXY(5, 13);
 								Write("Вы обязаны выплачивать каждую неделю по "); 
 								TextColor(10);
 								Write("5 000 $ ");
-								TextColor(7);
-								TextColor(8);
+								TextColor(LightGray);
+								TextColor(DarkGray);
 								GotoXY(5, 17);
 								Write("(Одна игровая неделя это 7 полученых зарплат)");
-								TextColor(7);
+								TextColor(LightGray);
 								GotoXY(5, 15);
 								Write("В случае не выплаты, мы вынуждены будем применить силу!");
-								TextColor(7);
+								TextColor(LightGray);
 								GotoXY(5, 19);
 								Write("Спасибо что пользуетесь Central Bank of Svetlovodsk");
-								TextColor(8);
+								TextColor(DarkGray);
 								GotoXY(22, 21);
 								Write("    (Нажмите Enter для выхода)");
-								TextColor(7);
+								TextColor(LightGray);
 								switch (ReadKey())
 								{
 									case '\r':
@@ -864,7 +864,7 @@ namespace game {
 			PlayerX = 44;
 			PlayerY = 11;
 			GotoXY(PlayerX, PlayerY);
-			TextColor(15);
+			TextColor(White);
 			Write(player);
 		}
 	}

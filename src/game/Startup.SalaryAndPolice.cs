@@ -309,7 +309,7 @@ else
 PABCSystem.PABCSystem.Write(police);
 }
 else step = 0;
-CRT.CRT.TextColor(1);
+CRT.CRT.TextColor(CRT.CRT.Blue);
 CRT.CRT.GotoXY(PoliceX, PoliceY);
 PABCSystem.PABCSystem.Write(police);
 }
@@ -323,12 +323,12 @@ public static void SetFin() {
 CRT.CRT.GotoXY(DollarX, DollarY);
 if (stepdollar == 0)
 {
-CRT.CRT.TextColor(4);
+CRT.CRT.TextColor(CRT.CRT.Red);
 stepdollar = 1;
 }
 else
 {
-CRT.CRT.TextColor(12);
+CRT.CRT.TextColor(CRT.CRT.LightRed);
 stepdollar = 0;
 }
 PABCSystem.PABCSystem.Write(finish);

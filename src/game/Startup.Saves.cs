@@ -102,7 +102,7 @@ namespace game
 		}
 		public static void coordin()
 		{
-			CRT.CRT.TextColor(8);
+			CRT.CRT.TextColor(CRT.CRT.DarkGray);
 			// Debug output appears only while coord is on; the text colour is changed even when it
 			// is off.
 			if (coord) 

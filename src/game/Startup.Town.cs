@@ -11,7 +11,7 @@ namespace game
 		/// </summary>
 		public static void rect(int x1, int y1, int x2, int y2)
 		{
-			TextColor(0);
+			TextColor(Black);
 			GotoXY(x1, y1);
 			Write('╔', new string('═', x2 - x1 - 1), '╗');
 			for (int y = y1 + 1; y < y2; y++)
@@ -47,12 +47,12 @@ namespace game
 			Write('╩');
 			GotoXY(50, 24);
 			Write('╩');
-			panelline(2, 21, 12, new string(health, System.Math.Max(0, Health)), 12);
-			panelline(2, 22, 0, "Нал: " + mymoney + "$", 12);
-			panelline(2, 23, 0, "Ур:" + level + " $:" + LevelPoints, 12);
-			panelline(51, 21, 8, commander ? "/ - ввод команды" : "M - выйти в меню", 29);
-			panelline(51, 22, 15, chat, 29);
-			panelline(51, 23, 15, "", 29);
+			panelline(2, 21, LightRed, new string(health, System.Math.Max(0, Health)), 12);
+			panelline(2, 22, Black, "Нал: " + mymoney + "$", 12);
+			panelline(2, 23, Black, "Ур:" + level + " $:" + LevelPoints, 12);
+			panelline(51, 21, DarkGray, commander ? "/ - ввод команды" : "M - выйти в меню", 29);
+			panelline(51, 22, White, chat, 29);
+			panelline(51, 23, White, "", 29);
 		}
 		
 		// One line of a panel, clipped and padded to its width so that an older, longer value is
@@ -75,12 +75,12 @@ namespace game
 			block(2, 2, 16, 6, 9, water, "");
 			block(17, 2, 26, 5, 9, water, "");
 			block(27, 2, 28, 3, 9, water, "");
-			block(63, 4, 77, 9, 1, '▓', "ПОЛИЦИЯ");
-			block(39, 4, 60, 9, 6, '▓', "БАНК");
-			block(19, 15, 26, 21, 4, '▓', "ДОМ");
-			block(14, 13, 17, 17, 5, '▓', "МАГ");
-			block(50, 18, 79, 19, 8, '▓', "ВОКЗАЛ - СКЛАД");
-			block(37, 20, 42, 21, 7, '▓', "");
+			block(63, 4, 77, 9, Blue, '▓', "ПОЛИЦИЯ");
+			block(39, 4, 60, 9, Brown, '▓', "БАНК");
+			block(19, 15, 26, 21, Red, '▓', "ДОМ");
+			block(14, 13, 17, 17, Magenta, '▓', "МАГ");
+			block(50, 18, 79, 19, DarkGray, '▓', "ВОКЗАЛ - СКЛАД");
+			block(37, 20, 42, 21, LightGray, '▓', "");
 		}
 		
 		static void block(int x1, int y1, int x2, int y2, int color, char fill, string name)
@@ -91,7 +91,7 @@ namespace game
 				GotoXY(x1, y);
 				Write(new string(fill, x2 - x1 + 1));
 			}
-			TextColor(15);
+			TextColor(White);
 			GotoXY(x1 + (x2 - x1 + 1 - name.Length) / 2, (y1 + y2) / 2);
 			Write(name);
 		}
@@ -102,7 +102,7 @@ namespace game
 		/// </summary>
 		public static void closepage(int row)
 		{
-			TextColor(4);
+			TextColor(Red);
 			GotoXY(25, row);
 			Write("(Нажмите Enter для продолжения)");
 			while (ReadKey() != '\r')
@@ -125,7 +125,7 @@ namespace game
 		
 		static void drawplayer()
 		{
-			TextColor(15);
+			TextColor(White);
 			GotoXY(PlayerX, PlayerY);
 			Write(player);
 		}

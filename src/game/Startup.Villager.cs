@@ -76,7 +76,7 @@ namespace game
       else    stepvill = 0;
       // VillagerObstacle is reset so a block from this step does not carry into the next one.
       VillagerObstacle = 0;
-      CRT.CRT.TextColor(0); CRT.CRT.GotoXY(VillagerX,VillagerY); PABCSystem.PABCSystem.Write(villager);
+      CRT.CRT.TextColor(CRT.CRT.Black); CRT.CRT.GotoXY(VillagerX,VillagerY); PABCSystem.PABCSystem.Write(villager);
     }
   }
 }

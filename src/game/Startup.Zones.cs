@@ -430,7 +430,7 @@ namespace game {
         }
 
         public static void gamewindow(int y1, int y2) {
-            CRT.CRT.TextColor(0);
+            CRT.CRT.TextColor(CRT.CRT.Black);
             CRT.CRT.GotoXY(3, y1);
             PABCSystem.PABCSystem.Write("╔══════════════════════════════════════════════════════════════════════════╗");
             for (int row = (y1 + 1); (row <= (y2 - 1)); row++) {
@@ -445,7 +445,7 @@ namespace game {
         public static void setproc() {
             CRT.CRT.GotoXY(ProcX, ProcY);
             if ((stepproccolor == 0)) {
-                CRT.CRT.TextColor(5);
+                CRT.CRT.TextColor(CRT.CRT.Magenta);
                 stepproccolor = 1;
             }
             else {
